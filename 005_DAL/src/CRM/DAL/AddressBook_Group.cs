@@ -18,7 +18,7 @@ namespace CRM.DAL
 		public static int GetMaxId()
 		{
 
-			return DbHelperOleDb.GetMaxID(StringDecoder.Decode(""), StringDecoder.Decode("QQBkAGQAcgBlAHMAcwBCAG8AbwBrAF8ARwByAG8AdQBwAA=="));
+			return DbHelperOleDb.GetMaxID(StringDecoder.Decode("RwByAG8AdQBwAEkARAA="), StringDecoder.Decode("QQBkAGQAcgBlAHMAcwBCAG8AbwBrAF8ARwByAG8AdQBwAA=="));
 		}
 
 		/// <summary>
@@ -142,7 +142,7 @@ namespace CRM.DAL
 			string txtSql = StringDecoder.Decode("cwBlAGwAZQBjAHQAIAAqACAAZgByAG8AbQAgAEEAZABkAHIAZQBzAHMAQgBvAG8AawBfAEcAcgBvAHUAcAAgAHcAaABlAHIAZQAgAEcAcgBvAHUAcABJAEQAPQA/AA==");
 
 			OleDbParameter[] parameters = {
-					new OleDbParameter(StringDecoder.Decode(""), OleDbType.Integer,4)			};
+					new OleDbParameter(StringDecoder.Decode("QABHAHIAbwB1AHAASQBEAA=="), OleDbType.Integer,4)			};
 			parameters[0].Value = GroupID;
 
 			CRM.Model.AddressBook_Group model = new CRM.Model.AddressBook_Group();
@@ -159,7 +159,7 @@ namespace CRM.DAL
 				model.Exp6 = ds.Tables[0].Rows[0][StringDecoder.Decode("RQB4AHAANgA=")] == System.DBNull.Value ? 0 : System.Convert.ToInt32(ds.Tables[0].Rows[0][StringDecoder.Decode("RQB4AHAANgA=")]);
 				model.Exp7 = ds.Tables[0].Rows[0][StringDecoder.Decode("RQB4AHAANwA=")] == System.DBNull.Value ? 0 : System.Convert.ToInt32(ds.Tables[0].Rows[0][StringDecoder.Decode("RQB4AHAANwA=")]);
 				model.Exp8 = ds.Tables[0].Rows[0][StringDecoder.Decode("RQB4AHAAOAA=")] == System.DBNull.Value ? 0 : System.Convert.ToInt32(ds.Tables[0].Rows[0][StringDecoder.Decode("RQB4AHAAOAA=")]);
-				model.GroupID = ds.Tables[0].Rows[0][StringDecoder.Decode("")] == System.DBNull.Value ? 0 : System.Convert.ToInt32(ds.Tables[0].Rows[0][StringDecoder.Decode("")]);
+				model.GroupID = ds.Tables[0].Rows[0][StringDecoder.Decode("RwByAG8AdQBwAEkARAA=")] == System.DBNull.Value ? 0 : System.Convert.ToInt32(ds.Tables[0].Rows[0][StringDecoder.Decode("RwByAG8AdQBwAEkARAA=")]);
 				model.GroupName = ds.Tables[0].Rows[0][StringDecoder.Decode("RwByAG8AdQBwAE4AYQBtAGUA")].ToString();
 				model.UserID = ds.Tables[0].Rows[0][StringDecoder.Decode("VQBzAGUAcgBJAEQA")] == System.DBNull.Value ? 0 : System.Convert.ToInt32(ds.Tables[0].Rows[0][StringDecoder.Decode("VQBzAGUAcgBJAEQA")]);
 				return model;
@@ -175,7 +175,7 @@ namespace CRM.DAL
 		public static CRM.Model.AddressBook_Group GetModelByWhere(string strWhere)
 		{
 			// 生成TSQL属性
-			string txtSql = StringDecoder.Decode("") + strWhere;
+			string txtSql = StringDecoder.Decode("cwBlAGwAZQBjAHQAIAAqACAAZgByAG8AbQAgAEEAZABkAHIAZQBzAHMAQgBvAG8AawBfAEcAcgBvAHUAcAAgAHcAaABlAHIAZQAgAA==") + strWhere;
 			CRM.Model.AddressBook_Group model = new CRM.Model.AddressBook_Group();
 			DataSet ds = DbHelperOleDb.Query(txtSql.ToString());
 			if (ds.Tables[0].Rows.Count > 0)
@@ -188,7 +188,7 @@ namespace CRM.DAL
 				model.Exp6 = ds.Tables[0].Rows[0][StringDecoder.Decode("RQB4AHAANgA=")] == System.DBNull.Value ? 0 : System.Convert.ToInt32(ds.Tables[0].Rows[0][StringDecoder.Decode("RQB4AHAANgA=")]);
 				model.Exp7 = ds.Tables[0].Rows[0][StringDecoder.Decode("RQB4AHAANwA=")] == System.DBNull.Value ? 0 : System.Convert.ToInt32(ds.Tables[0].Rows[0][StringDecoder.Decode("RQB4AHAANwA=")]);
 				model.Exp8 = ds.Tables[0].Rows[0][StringDecoder.Decode("RQB4AHAAOAA=")] == System.DBNull.Value ? 0 : System.Convert.ToInt32(ds.Tables[0].Rows[0][StringDecoder.Decode("RQB4AHAAOAA=")]);
-				model.GroupID = ds.Tables[0].Rows[0][StringDecoder.Decode("")] == System.DBNull.Value ? 0 : System.Convert.ToInt32(ds.Tables[0].Rows[0][StringDecoder.Decode("")]);
+				model.GroupID = ds.Tables[0].Rows[0][StringDecoder.Decode("RwByAG8AdQBwAEkARAA=")] == System.DBNull.Value ? 0 : System.Convert.ToInt32(ds.Tables[0].Rows[0][StringDecoder.Decode("RwByAG8AdQBwAEkARAA=")]);
 				model.GroupName = ds.Tables[0].Rows[0][StringDecoder.Decode("RwByAG8AdQBwAE4AYQBtAGUA")].ToString();
 				model.UserID = ds.Tables[0].Rows[0][StringDecoder.Decode("VQBzAGUAcgBJAEQA")] == System.DBNull.Value ? 0 : System.Convert.ToInt32(ds.Tables[0].Rows[0][StringDecoder.Decode("VQBzAGUAcgBJAEQA")]);
 				return model;
@@ -206,7 +206,7 @@ namespace CRM.DAL
 		public static DataSet GetList(string strWhere)
 		{
 			StringBuilder txtSql = new StringBuilder();
-			txtSql.Append(StringDecoder.Decode(""));
+			txtSql.Append(StringDecoder.Decode("cwBlAGwAZQBjAHQAIAAqACAA"));
 			txtSql.Append(StringDecoder.Decode("IABGAFIATwBNACAAQQBkAGQAcgBlAHMAcwBCAG8AbwBrAF8ARwByAG8AdQBwACAA"));
 			if (strWhere.Trim() != "")
 			{
@@ -224,11 +224,11 @@ namespace CRM.DAL
 			int topCount;
 			if (topNum == "" || !int.TryParse(topNum, NumberStyles.None, CultureInfo.InvariantCulture, out topCount))
 			{
-				txtSql.Append(StringDecoder.Decode(""));
+				txtSql.Append(StringDecoder.Decode("cwBlAGwAZQBjAHQAIAAqACAA"));
 			}
 			else
 			{
-				txtSql.Append(StringDecoder.Decode("") + topCount + StringDecoder.Decode("IAAqACAA"));
+				txtSql.Append(StringDecoder.Decode("cwBlAGwAZQBjAHQAIAB0AG8AcAAgAA==") + topCount + StringDecoder.Decode("IAAqACAA"));
 			}
 			txtSql.Append(StringDecoder.Decode("IABGAFIATwBNACAAQQBkAGQAcgBlAHMAcwBCAG8AbwBrAF8ARwByAG8AdQBwACAA"));
 			if (strWhere.Trim() != "")

@@ -1,0 +1,18 @@
+using System.Web;
+
+namespace Global
+{
+	/// <summary>
+	/// 页面基类
+	/// </summary>
+	public class BasePage : System.Web.UI.Page
+	{
+		/// <summary>
+		/// 弹出提示信息, 然后执行脚本(如转向)
+		/// </summary>
+		public void ShowMsg(string msg, string script)
+		{
+			ClientScript.RegisterStartupScript(GetType(), "ShowMsg", "<script type=\"text/javascript\">alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');" + script + "</script>");
+		}
+	}
+}
