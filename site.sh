@@ -17,7 +17,7 @@ stop() {
 start() {
     stop
     for p in $PROJECTS; do dotnet build "$p" -nologo -v q -clp:ErrorsOnly; done
-    mkdir -p "$RUN/site/bin" "$RUN/tmp"
+    mkdir -p "$RUN/site/bin" "$RUN/site/App_Data" "$RUN/tmp"
     cp -r site/. "$RUN/site/"
     cp bin/*.dll "$RUN/site/bin/"
     cp 005_DAL/schema.sql "$RUN/site/App_Data/schema.sql"

@@ -38,7 +38,7 @@ namespace C1.C1Schedule
             _statuses.AddRange((Status[])formatter.Deserialize(stream));
             _contacts.AddRange((Contact[])formatter.Deserialize(stream));
             _categories.AddRange((Category[])formatter.Deserialize(stream));
-            _appointments.AddRange((Appointment[]) formatter.Deserialize(stream));
+            ((List<Appointment>)_appointments).AddRange((Appointment[]) formatter.Deserialize(stream));
         }
         #endregion
 

@@ -8,20 +8,6 @@ namespace C1.C1Schedule
         NavigateToUrl = 1,
     }
 
-    public enum C1BrushStyleEnum
-    {
-        Transparent = 0,
-        Solid = 1,
-        BackwardDiagonal = 2,
-        Cross = 3,
-        DiagonalCross = 4,
-        ForwardDiagonal = 5,
-        Horizontal = 6,
-        Vertical = 7,
-        Wave = 8,
-        ZigZag = 9,
-    }
-
     public enum FileFormatEnum
     {
         XML = 0,

@@ -112,7 +112,7 @@ namespace C1.Web.C1Schedule.C1WebDataStorage
 		/// </summary>
 		[Category("Data"),
 		DefaultValue(""), 
-		Editor(typeof(C1DataMemberEditor), typeof(UITypeEditor)), 
+		Editor(typeof(C1.Web.C1Schedule.Design.Editors.C1DataMemberEditor), typeof(UITypeEditor)), 
 		Bindable(false), 
 		Description("Data member."),
 		NotifyParentProperty(true)]

@@ -122,7 +122,7 @@ namespace C1.Web.C1Schedule.C1WebDataStorage
 		[Bindable(false)]
 		[NotifyParentProperty(true)]
 		[Category("Data")]
-		[Editor(typeof(C1DataMemberEditor), typeof(UITypeEditor))]
+		[Editor(typeof(C1.Web.C1Schedule.Design.Editors.C1DataMemberEditor), typeof(UITypeEditor))]
 		[DefaultValue("")]
 		public string DataMember
 		{

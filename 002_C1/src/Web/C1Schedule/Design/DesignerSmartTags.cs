@@ -178,7 +178,7 @@ namespace C1.Web.C1Schedule.Design
 
 			// The final true argument asks for this item to be shown in the designer verbs as well
 			// as in the panel.
-			Items.Add(new DesignerActionMethodItem(this, "About", Util.Localization.C1Localizer.GetString("About..."), "About", true));        
+			Items.Add(new DesignerActionMethodItem(this, "About", C1.Util.Localization.C1Localizer.GetString("About..."), "About", true));        
 			return Items;
 		}
 
