@@ -14,5 +14,13 @@ namespace Global
 		{
 			ClientScript.RegisterStartupScript(GetType(), "ShowMsg", "<script type=\"text/javascript\">alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');" + script + "</script>");
 		}
+
+		/// <summary>
+		/// 屏蔽鼠标右键的脚本(页面放入ShowJs)
+		/// </summary>
+		public string rightBtn()
+		{
+			return "<script type=\"text/javascript\">document.oncontextmenu=function(){return false;};</script>";
+		}
 	}
 }

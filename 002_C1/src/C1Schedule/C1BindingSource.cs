@@ -107,8 +107,8 @@ namespace C1.C1Schedule
             _ASPIsPagePreLoaded = true;
             // The page gate is opened only for the length of the constructor, so a source passed
             // in here is resolved at once. Once the flag drops back to false, later DataSource,
-            // DataMember or DataSourceID changes wait until Page_PreLoad, design-mode Init or
-            // EndInit re-runs the request.
+            // DataMember or DataSourceID changes of a component with an owner control wait until
+            // Page_PreLoad or design-mode Init re-runs the request.
             try
             {
                 // No one can have subscribed yet, so the PropertyDescriptorChanged/Reset pair from
@@ -2112,9 +2112,10 @@ namespace C1.C1Schedule
             {
                 // The component counts as initialized only when both gates are open: the owner
                 // page has passed PreLoad (or the constructor or design mode opened that gate
-                // early), and no BeginInit/EndInit block is pending. While either gate is closed,
-                // source changes only set _sourceLoadDeferred.
-                return _ASPIsPagePreLoaded && !_initializing;
+                // early, or there is no owner control and so no page to wait for), and no
+                // BeginInit/EndInit block is pending. While either gate is closed, source changes
+                // only set _sourceLoadDeferred.
+                return (_ASPIsPagePreLoaded || OwnerControl == null) && !_initializing;
             }
         }
         bool ISupportInitializeNotification.IsInitialized

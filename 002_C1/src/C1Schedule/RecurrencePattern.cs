@@ -985,11 +985,9 @@ namespace C1.C1Schedule
                     break;
                 case RecurrenceTypeEnum.Monthly:
                     {
-                        // Months are compared only within the year, plus one. Example: start in
-                        // March with interval 2 gives (5 - 3 + 1) % 2 = 1 for May and 0 for April.
-                        // Across a year boundary the difference can be negative, and a negative
-                        // remainder is never zero.
-                        if ((date.Month - PatternStartDate.Month + 1) % _interval == 0)
+                        // Months are counted from the start month, across years. Example: start in
+                        // November with interval 2 matches November, January, March.
+                        if (((date.Year - PatternStartDate.Year) * 12 + date.Month - PatternStartDate.Month) % _interval == 0)
                         {
                             int days = CalendarInfo.Culture.Calendar.GetDaysInMonth(date.Year, date.Month);
                             // A DayOfMonth past the month's end is clamped to its last day, so 31
@@ -1008,7 +1006,7 @@ namespace C1.C1Schedule
                         // just as Description reports it as incorrect.
                         if (_listDays.Count != 1)
                             return false;
-                        if ((date.Month - PatternStartDate.Month + 1) % _interval == 0 &&
+                        if (((date.Year - PatternStartDate.Year) * 12 + date.Month - PatternStartDate.Month) % _interval == 0 &&
                             _listDays[0] == date.DayOfWeek)
                         {
                             if (_instance == WeekOfMonthEnum.Last)
@@ -1051,9 +1049,9 @@ namespace C1.C1Schedule
                     break;
                 case RecurrenceTypeEnum.Yearly:
                     {
-                        // Yearly here ignores Interval, so every year in the range matches on
-                        // MonthOfYear and DayOfMonth.
-                        if (date.Month == _monthOfYear)
+                        // Every Interval-th year from the start matches on MonthOfYear and
+                        // DayOfMonth.
+                        if ((date.Year - PatternStartDate.Year) % _interval == 0 && date.Month == _monthOfYear)
                         {
                             int days = CalendarInfo.Culture.Calendar.GetDaysInMonth(date.Year, date.Month);
                             int day = _dayOfMonth > days ? days : _dayOfMonth;
@@ -1068,9 +1066,9 @@ namespace C1.C1Schedule
                     {
                         if (_listDays.Count != 1)
                             return false;
-                        // Year parity uses the same plus-one offset as the monthly rule. Example:
-                        // interval 2 matches years start+1, start+3, and so on.
-                        if ((date.Year - PatternStartDate.Year + 1) % _interval == 0 &&
+                        // Years are counted from the start year. Example: interval 2 matches the
+                        // start year, start+2, and so on.
+                        if ((date.Year - PatternStartDate.Year) % _interval == 0 &&
                             date.Month == _monthOfYear &&
                             _listDays[0] == date.DayOfWeek)
                         {
@@ -1143,18 +1141,18 @@ namespace C1.C1Schedule
                 case RecurrenceTypeEnum.MonthlyNth:
                     if (Occurrences > 0 && !NoEndDate)
                     {
-                        // Monthly end is set a full count of intervals after the start, not count
-                        // - 1. Example: 3 monthly occurrences from 10 January set the end to 10
-                        // April.
-                        _patternEndDate = PatternStartDate.Date.AddMonths(_interval * Occurrences);
+                        // The last occurrence falls (count - 1) intervals after the start month, and
+                        // the end is that month's last day. Example: 3 monthly occurrences from 10
+                        // January end on 31 March.
+                        _patternEndDate = new DateTime(PatternStartDate.Year, PatternStartDate.Month, 1).AddMonths(_interval * (Occurrences - 1) + 1).AddDays(-1);
                     }
                     _patternReferencePoint = new DateTime(PatternStartDate.Year, PatternStartDate.Month, 1);
                     break;
                 case RecurrenceTypeEnum.Weekly:
                     {
-                        // Offset of the start from the calendar's first day of week. The result
-                        // can be negative when WeekStart is later in the week than the start day.
-                        int diff = (int)PatternStartDate.DayOfWeek - (int)info.WeekStart;
+                        // Offset of the start from the calendar's first day of week, 0 to 6, so the
+                        // reference point is the week start on or before the start day.
+                        int diff = ((int)PatternStartDate.DayOfWeek - (int)info.WeekStart + 7) % 7;
                         _patternReferencePoint = PatternStartDate.Date.Subtract(TimeSpan.FromDays(diff));
                         if (Occurrences > 0 && !NoEndDate)
                         {
@@ -1221,7 +1219,9 @@ namespace C1.C1Schedule
                                 }
                                 else if (remainWeek < 0)
                                 {
-                                    _patternEndDate = _patternEndDate.AddDays(-1);
+                                    // The walk back starts on the last day of the previous block, before the
+                                    // weeks the interval skips.
+                                    _patternEndDate = _patternEndDate.AddDays(-1 - (_interval - 1) * 7);
                                     for (int i = 0; i < 7; i++)
                                     {
                                         lastDate = _patternEndDate.DayOfWeek;
@@ -1259,9 +1259,9 @@ namespace C1.C1Schedule
                     _patternReferencePoint = new DateTime(PatternStartDate.Year, 1, 1);
                     if (Occurrences > 0 && !NoEndDate)
                     {
-                        // Same full-count rule as monthly: 2 yearly occurrences from a start run
-                        // the end two intervals later.
-                        _patternEndDate = PatternStartDate.Date.AddYears(_interval * Occurrences);
+                        // Same rule as monthly: 2 yearly occurrences end on the last day of the
+                        // year one interval after the start year.
+                        _patternEndDate = new DateTime(PatternStartDate.Year, 1, 1).AddYears(_interval * (Occurrences - 1) + 1).AddDays(-1);
                     }
                     break;
             }

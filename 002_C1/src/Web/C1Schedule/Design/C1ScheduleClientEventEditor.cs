@@ -391,6 +391,13 @@ namespace C1.Web.C1Schedule.Design
     {
 
         private C1WebScheduleTheme _C1WebScheduleTheme = null;
+        // DesignerAutoFormat.Style throws NotImplementedException on Mono, so the format keeps its own.
+        private System.Web.UI.WebControls.Style _style = new System.Web.UI.WebControls.Style();
+
+        internal new System.Web.UI.WebControls.Style Style
+        {
+            get { return _style; }
+        }
 
 		#region Public members
 
@@ -424,7 +431,7 @@ namespace C1.Web.C1Schedule.Design
             C1WebSchedule tmpControlImpl = control as C1WebSchedule;
             if (applyOnlyColors)
             {
-                (tmpControlImpl).ControlStyle.CopyFrom(base.Style);
+                (tmpControlImpl).ControlStyle.CopyFrom(Style);
                 (tmpControlImpl).ScheduleTheme.CopyFrom(ScheduleTheme);
             }
             else
@@ -434,7 +441,7 @@ namespace C1.Web.C1Schedule.Design
                 System.Web.UI.WebControls.Unit tmpWidth = tmpControlImpl.Width;
                 System.Web.UI.WebControls.Unit tmpHeight = tmpControlImpl.Height;
                 (tmpControlImpl).ControlStyle.Reset();
-                (tmpControlImpl).ControlStyle.CopyFrom(base.Style);
+                (tmpControlImpl).ControlStyle.CopyFrom(Style);
                 (tmpControlImpl).ScheduleTheme.Reset();
                 (tmpControlImpl).ScheduleTheme.CopyFrom(ScheduleTheme);
                 tmpControlImpl.Width = tmpWidth;

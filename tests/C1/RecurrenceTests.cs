@@ -1,0 +1,79 @@
+using System;
+using System.Linq;
+using C1.C1Schedule;
+using Xunit;
+using static C1Tests.ScheduleTests;
+
+namespace C1Tests
+{
+    // The recurrence rules that occurrences are built from.
+    public class RecurrenceTests
+    {
+        static readonly AppointmentCollection Apps = new C1ScheduleStorage().AppointmentStorage.Appointments;
+
+        static int[] Days(Appointment app, int days) =>
+            Apps.GetOccurrences(app, Monday, Monday.AddDays(days)).Select(a => (int)(a.Start.Date - Monday).TotalDays).ToArray();
+
+        [Fact]
+        public void IntervalSkipsDays()
+        {
+            Appointment app = Recurring(Apps, "Every third day", RecurrenceTypeEnum.Daily);
+            app.GetRecurrencePattern().Interval = 3;
+            Assert.Equal(new[] { 0, 3, 6, 9 }, Days(app, 10));
+        }
+
+        [Fact]
+        public void WeeklyMaskChoosesDaysAndIntervalSkipsWeeks()
+        {
+            Appointment app = Recurring(Apps, "Mon and Fri", RecurrenceTypeEnum.Weekly);
+            RecurrencePattern p = app.GetRecurrencePattern();
+            p.DayOfWeekMask = WeekDaysEnum.Monday | WeekDaysEnum.Friday;
+            Assert.Equal(new[] { 0, 4, 7, 11 }, Days(app, 14));
+            p.Interval = 2;
+            Assert.Equal(new[] { 0, 4, 14, 18 }, Days(app, 21));
+        }
+
+        [Fact]
+        public void PatternEndsByDateOrByCount()
+        {
+            Appointment app = Recurring(Apps, "Until", RecurrenceTypeEnum.Daily);
+            app.GetRecurrencePattern().PatternEndDate = Monday.AddDays(2);
+            Assert.Equal(new[] { 0, 1, 2 }, Days(app, 10));
+
+            Appointment counted = Recurring(Apps, "Counted", RecurrenceTypeEnum.Weekly);
+            RecurrencePattern p = counted.GetRecurrencePattern();
+            p.DayOfWeekMask = WeekDaysEnum.Monday | WeekDaysEnum.Wednesday;
+            p.Interval = 2;
+            p.Occurrences = 3;
+            Assert.Equal(new[] { 0, 2, 14 }, Days(counted, 28));
+        }
+
+        [Fact]
+        public void MonthlyIntervalAndCountRunFromTheStartMonth()
+        {
+            Appointment app = Recurring(Apps, "Every other month", RecurrenceTypeEnum.Monthly);
+            RecurrencePattern p = app.GetRecurrencePattern();
+            p.DayOfMonth = Monday.Day;
+            p.Interval = 2;
+            p.Occurrences = 3;
+            Assert.Equal(new[] { Monday, Monday.AddMonths(2), Monday.AddMonths(4) },
+                Apps.GetOccurrences(app, Monday, Monday.AddMonths(7)).Select(a => a.Start.Date));
+        }
+
+        [Fact]
+        public void RemovedOccurrenceIsSkippedAndEditedOneBecomesException()
+        {
+            Appointment app = Recurring(Apps, "Standup", RecurrenceTypeEnum.Daily);
+            Appointment[] occurrences = Apps.GetOccurrences(app, Monday, Monday.AddDays(3)).ToArray();
+            occurrences[1].Delete();
+            occurrences[2].Subject = "Moved standup";
+
+            AppointmentList now = Apps.GetOccurrences(app, Monday, Monday.AddDays(3));
+            Assert.Equal(new[] { 0, 2 }, now.Select(a => (int)(a.Start.Date - Monday).TotalDays));
+            Assert.Equal(RecurrenceStateEnum.Exception, now[1].RecurrenceState);
+            Assert.Equal("Moved standup", now[1].Subject);
+            Assert.Single(app.GetRecurrencePattern().RemovedOccurrences);
+            Assert.Single(app.GetRecurrencePattern().Exceptions);
+        }
+    }
+}
