@@ -5,7 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$PWD RUN=$PWD/run PORT=${SITE_PORT:-8080} FCGI=${FCGI_PORT:-9000}
-PROJECTS="CRM.csproj PubClass.csproj"
+PROJECTS="CRM.csproj PubClass.csproj C1.csproj"
 export MONO_IOMAP=all
 
 stop() {
