@@ -72,7 +72,7 @@
 <form id="form1" runat="server">
 <asp:ScriptManager ID="Scripts" runat="server" />
 <h3>Diary</h3>
-<asp:ObjectDataSource ID="DiarySource" runat="server" SelectMethod="Select" InsertMethod="Insert" UpdateMethod="Update" DeleteMethod="Delete" />
+<asp:ObjectDataSource ID="DiarySource" runat="server" SelectMethod="Select" InsertMethod="Insert" UpdateMethod="Update" DeleteMethod="Delete" ConflictDetection="CompareAllValues" />
 <c1:C1WebSchedule ID="DiarySchedule" runat="server" ViewType="WeekView" DataFilePath="~/App_Data/DiarySchedule.xml"
     OnBeforeAppointmentCreate="Schedule_BeforeAppointmentChange" OnBeforeAppointmentUpdate="Schedule_BeforeAppointmentChange"
     OnBeforeAppointmentDelete="Schedule_BeforeAppointmentChange">

@@ -133,12 +133,9 @@ namespace C1.Web.C1Schedule.C1WebDataStorage
 		private Appointment FindAppointment(object id, object index)
 		{
 			AppointmentCollection apps = winStorage.AppointmentStorage.Appointments;
-			if (id != null && id.ToString() != "Generate" && id.ToString() != "")
-			{
-				Guid guid = new Guid(id.ToString());
-				if (guid != Guid.Empty && apps.Contains(guid))
-					return apps[guid];
-			}
+			Guid guid;
+			if (id != null && Guid.TryParse(id.ToString(), out guid) && guid != Guid.Empty && apps.Contains(guid))
+				return apps[guid];
 			int i;
 			if (index != null && int.TryParse(index.ToString(), out i) && i != -1
 				&& winStorage.AppointmentStorage.Mappings.IndexMapping.IsMapped && apps.Contains(i))
@@ -185,10 +182,14 @@ namespace C1.Web.C1Schedule.C1WebDataStorage
 				app.Id = stored.Id;
 				app.Index = stored.Index;
 			}
-			else if (h["Id"] != null && h["Id"].ToString() != "Generate")
-				app.Id = new Guid(h["Id"].ToString());
-			if (app.Id == Guid.Empty && stored == null)
-				app.Id = Guid.NewGuid();
+			else
+			{
+				// A new appointment keeps an Id the client made up for it; "Generate" (or no Id)
+				// leaves it the new one.
+				Guid guid;
+				if (h["Id"] != null && Guid.TryParse(h["Id"].ToString(), out guid) && guid != Guid.Empty)
+					app.Id = guid;
+			}
 
 			app.Subject = GetString(h, "Subject", app.Subject);
 			app.Body = GetString(h, "Body", app.Body);
@@ -241,8 +242,7 @@ namespace C1.Web.C1Schedule.C1WebDataStorage
 		/// </summary>
 		internal string HandleDeleteAppointment(string id)
 		{
-			Guid guid;
-			Appointment app = Guid.TryParse(id, out guid) ? FindAppointment(id, null) : FindAppointment(null, id);
+			Appointment app = FindAppointment(id, id);
 			if (app == null)
 				return "{\"type_name\":\"error\",\"message\":\"Appointment " + C1ScheduleDataToWebHelper.c__escape(id) + " not found.\"}";
 			CancelableAppointmentEventArgs args = new CancelableAppointmentEventArgs(app);

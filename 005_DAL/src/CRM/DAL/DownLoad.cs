@@ -1,0 +1,83 @@
+namespace CRM.DAL
+{
+	using System.Data;
+
+	public class DownLoad
+	{
+		private static readonly TableAccess<CRM.Model.DownLoad> table = new TableAccess<CRM.Model.DownLoad>(StringDecoder.Decode("RABvAHcAbgBMAG8AYQBkAA=="), StringDecoder.Decode("RABvAHcAbgBJAEQA"));
+
+		public DownLoad()
+		{
+		}
+		/// <summary>
+		/// 得到最大ID
+		/// </summary>
+		public static int GetMaxId()
+		{
+			return table.GetMaxId();
+		}
+		/// <summary>
+		/// 是否存在该记录
+		/// </summary>
+		public static bool Exists(int DownID)
+		{
+			return table.Exists(DownID);
+		}
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		public static int Add(CRM.Model.DownLoad model)
+		{
+			return table.Add(model);
+		}
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		public static int Update(CRM.Model.DownLoad model)
+		{
+			return table.Update(model);
+		}
+		/// <summary>
+		/// 删除一条数据
+		/// </summary>
+		public static int Delete(int DownID)
+		{
+			return table.Delete(DownID);
+		}
+		/// <summary>
+		/// 批量删除数据
+		/// </summary>
+		public static int BatchDelete(string strWhere)
+		{
+			return table.BatchDelete(strWhere);
+		}
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public static CRM.Model.DownLoad GetModel(int DownID)
+		{
+			return table.GetModel(DownID);
+		}
+		/// <summary>
+		/// 根据条件得到一个对象实体
+		/// </summary>
+		public static CRM.Model.DownLoad GetModelByWhere(string strWhere)
+		{
+			return table.GetModelByWhere(strWhere);
+		}
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public static DataSet GetList(string strWhere)
+		{
+			return table.GetList(strWhere);
+		}
+		/// <summary>
+		/// 获得前几行数据
+		/// </summary>
+		public static DataSet GetTopList(string topNum, string strWhere)
+		{
+			return table.GetTopList(topNum, strWhere);
+		}
+	}
+}
