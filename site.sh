@@ -9,9 +9,12 @@ PROJECTS="CRM.csproj PubClass.csproj C1.csproj"
 export MONO_IOMAP=all
 
 stop() {
-    [ -f "$RUN/nginx.pid" ] && nginx -c "$RUN/nginx.conf" -s stop 2>/dev/null || true
-    [ -f "$RUN/fastcgi.pid" ] && kill "$(cat "$RUN/fastcgi.pid")" 2>/dev/null || true
-    rm -f "$RUN/nginx.pid" "$RUN/fastcgi.pid"
+    for f in nginx.pid fastcgi.pid; do
+        [ -f "$RUN/$f" ] || continue
+        pid=$(cat "$RUN/$f"); kill "$pid" 2>/dev/null || true
+        for _ in $(seq 1 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.2; done
+        rm -f "$RUN/$f"
+    done
 }
 
 start() {

@@ -1,25 +1,12 @@
 <%@ Page Language="C#" %>
 <%@ Register TagPrefix="c1" Namespace="C1.Web.C1Schedule" Assembly="C1.Web.C1Schedule" %>
 <%@ Import Namespace="System.Data" %>
-<%@ Import Namespace="Mono.Data.Sqlite" %>
 <%@ Import Namespace="C1.Web.C1Schedule.Common" %>
 <script runat="server">
     // The Diary table of the site's database as a data source: Content holds the subject, Exp1 the
     // body, TypeName the location, DiaryDate the start and Exp2 the end (sortable text).
     public class DiaryRows
     {
-        static int Run(string sql, params object[] values)
-        {
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + CRM.DAL.DbHelperOleDb.DataFile))
-            using (SqliteCommand cmd = conn.CreateCommand())
-            {
-                conn.Open();
-                cmd.CommandText = sql;
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                return cmd.ExecuteNonQuery();
-            }
-        }
-
         public DataTable Select()
         {
             DataTable t = new DataTable("Diary");
@@ -29,29 +16,33 @@
             t.Columns.Add("Location", typeof(string));
             t.Columns.Add("Start", typeof(DateTime));
             t.Columns.Add("End", typeof(DateTime));
-            foreach (DataRow r in CRM.DAL.DbHelperOleDb.Query("select DiaryID, Content, Exp1, TypeName, DiaryDate, Exp2 from Diary").Tables[0].Rows)
+            foreach (DataRow r in CRM.BLL.Diary.GetAllList().Tables[0].Rows)
             {
-                DateTime start = Convert.ToDateTime(r[4]);
-                t.Rows.Add(Convert.ToInt32(r[0]), r[1], r[2], r[3], start, r[5] is DBNull || (string)r[5] == "" ? start : DateTime.Parse((string)r[5]));
+                CRM.Model.Diary m = CRM.BLL.Diary.GetModel(Convert.ToInt32(r["DiaryID"]));
+                t.Rows.Add(m.DiaryID, m.Content, m.Exp1, m.TypeName, m.DiaryDate, m.Exp2 == "" ? m.DiaryDate : DateTime.Parse(m.Exp2));
             }
             return t;
         }
 
+        static CRM.Model.Diary Fill(CRM.Model.Diary m, string Subject, string Body, string Location, DateTime Start, DateTime End)
+        {
+            m.Content = Subject; m.Exp1 = Body; m.TypeName = Location; m.DiaryDate = Start; m.Exp2 = End.ToString("s");
+            return m;
+        }
+
         public int Insert(int DiaryID, string Subject, string Body, string Location, DateTime Start, DateTime End)
         {
-            return Run("insert into Diary (Content, Exp1, TypeName, DiaryDate, Exp2) values (@p0, @p1, @p2, @p3, @p4)",
-                Subject, Body, Location, Start, End.ToString("s"));
+            return CRM.BLL.Diary.Add(Fill(new CRM.Model.Diary(), Subject, Body, Location, Start, End));
         }
 
         public int Update(int DiaryID, string Subject, string Body, string Location, DateTime Start, DateTime End)
         {
-            return Run("update Diary set Content = @p0, Exp1 = @p1, TypeName = @p2, DiaryDate = @p3, Exp2 = @p4 where DiaryID = @p5",
-                Subject, Body, Location, Start, End.ToString("s"), DiaryID);
+            return CRM.BLL.Diary.Update(Fill(CRM.BLL.Diary.GetModel(DiaryID), Subject, Body, Location, Start, End));
         }
 
         public int Delete(int DiaryID, string Subject, string Body, string Location, DateTime Start, DateTime End)
         {
-            return Run("delete from Diary where DiaryID = @p0", DiaryID);
+            return CRM.BLL.Diary.Delete(DiaryID);
         }
     }
 
