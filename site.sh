@@ -9,11 +9,10 @@ PROJECTS="CRM.csproj PubClass.csproj C1.csproj"
 export MONO_IOMAP=all
 
 stop() {
-    for f in nginx.pid fastcgi.pid; do
-        [ -f "$RUN/$f" ] || continue
-        pid=$(cat "$RUN/$f"); kill "$pid" 2>/dev/null || true
-        for _ in $(seq 1 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.2; done
-        rm -f "$RUN/$f"
+    # the servers of this checkout: found by their command lines, which name its run/ folder
+    for pattern in "nginx -c $RUN/nginx.conf" "applications=/:$RUN/site "; do
+        pkill -f "$pattern" 2>/dev/null || true
+        for _ in $(seq 1 50); do pgrep -f "$pattern" > /dev/null || break; sleep 0.2; done
     done
 }
 
@@ -27,7 +26,6 @@ start() {
     sed -e "s|@RUN@|$RUN|g" -e "s|@PORT@|$PORT|g" -e "s|@FCGI@|$FCGI|g" nginx.conf > "$RUN/nginx.conf"
     nohup fastcgi-mono-server4 --applications=/:"$RUN/site" --socket=tcp:127.0.0.1:"$FCGI" \
         > "$RUN/fastcgi.log" 2>&1 &
-    echo $! > "$RUN/fastcgi.pid"
     nginx -c "$RUN/nginx.conf"
     # the first request starts the application (and creates the database when it is missing)
     for _ in $(seq 1 120); do

@@ -17,9 +17,9 @@ public partial class general_SystemManage_DeptUser_Edit : Global.BasePage
         {
             if (Request[Public.EncodeRole("GXg/eA==")] != null && Request[Public.EncodeRole("dere")] != null && Request[Public.EncodeRole("bABpAGQA")] != null)
             {
-                ViewState[Public.EncodeRole("GXg/eA==")] = Request.RawUrl.ToString(); //当前连接地址            
+                ViewState[Public.EncodeRole("bGlkZQ==")] = Request.RawUrl.ToString(); //当前连接地址            
                 ViewState[Public.EncodeRole("dre0")] = Request[Public.EncodeRole("GXg/eA==")].ToString();
-                ViewState[Public.EncodeRole("dere")] = Request[Public.EncodeRole("dere")].ToString();
+                ViewState[Public.EncodeRole("GXg/eA==")] = Request[Public.EncodeRole("dere")].ToString();
                 ViewState[Public.EncodeRole("bABpAGQA")] = Request[Public.EncodeRole("bABpAGQA")].ToString();
                 CRM.Model.Org_Dept modelDept = CRM.BLL.Org_Dept.GetModel(Int32.Parse(ViewState[Public.EncodeRole("dre0")].ToString()));
                 if (modelDept != null)

@@ -53,15 +53,15 @@ public class general_Contract_ContractSearch : BasePage
     protected void Page_Load(object sender, EventArgs e)
     {
         this.ShowJs.InnerHtml = this.rightBtn();
-        this.ViewState[d.t("UwBvAHIAdABFAHgAcAByAGUAcwBzAGkAbwBuAA==")] = d.t("");
+        this.ViewState[d.t("UwBvAHIAdABFAHgAcAByAGUAcwBzAGkAbwBuAA==")] = d.t("QwBsAF8AQwBvAG4AdAByAGEAYwB0AEkAZAA=");
         this.ViewState[d.t("UwBvAHIAdABEAGkAcgBlAGMAdABpAG8AbgA=")] = d.t("RABlAHMAYwA=");
         if ((this.Page.IsPostBack != true))
         {
             this.BindData();
             if ((this.contractTable.Rows.Count > 0))
             {
-                this.IFR.Attributes[d.t("cwByAGMA")] = (d.t("QwBvAG4AdAByAGEAYwB0AEoAYgBJAG4AZgBvAC4AYQBzAHAAeAA/AEMAbwBuAFQAcgBJAGQAPQA=") + this.contractTable.Rows[0][d.t("")].ToString());
-                this.HidConid.Value = this.contractTable.Rows[0][d.t("")].ToString();
+                this.IFR.Attributes[d.t("cwByAGMA")] = (d.t("QwBvAG4AdAByAGEAYwB0AEoAYgBJAG4AZgBvAC4AYQBzAHAAeAA/AEMAbwBuAFQAcgBJAGQAPQA=") + this.contractTable.Rows[0][d.t("QwBsAF8AQwBvAG4AdAByAGEAYwB0AEkAZAA=")].ToString());
+                this.HidConid.Value = this.contractTable.Rows[0][d.t("QwBsAF8AQwBvAG4AdAByAGEAYwB0AEkAZAA=")].ToString();
             }
         }
     }
@@ -74,7 +74,7 @@ public class general_Contract_ContractSearch : BasePage
             string endFilter = "";
             if ((this.Text1.Value != ""))
             {
-                beginFilter = (d.t("") + (this.Text1.Value.Replace("'", "''") + d.t("JwA=")));
+                beginFilter = (d.t("IABhAG4AZAAgAFQAcgBhAGMAZABfAFQAaQBtAGUAPgA9ACcA") + (this.Text1.Value.Replace("'", "''") + d.t("JwA=")));
             }
             if ((this.Text2.Value != ""))
             {
@@ -87,7 +87,7 @@ public class general_Contract_ContractSearch : BasePage
             }
             else
             {
-                userFilter = (d.t("") + (CRM.Function.Session.User_ID + (d.t("JwAgAGEAbgBkACAAYwBhAHMAdAAoAFUAcwBlAHIAXwBJAGQAIABhAHMAIABpAG4AdAApAGkAbgAoAA==") + (CRM.BLL.BLL_Client.GetMIds(CRM.Function.Session.User_ID) + d.t("KQA=")))));
+                userFilter = (d.t("VQBzAGUAcgBfAEkAZAA8AD4AJwA=") + (CRM.Function.Session.User_ID + (d.t("JwAgAGEAbgBkACAAYwBhAHMAdAAoAFUAcwBlAHIAXwBJAGQAIABhAHMAIABpAG4AdAApAGkAbgAoAA==") + (CRM.BLL.BLL_Client.GetMIds(CRM.Function.Session.User_ID) + d.t("KQA=")))));
             }
             this.contractTable = CRM.BLL.Cl_Contract.GetLists(
                 d.t("UwBFAEwARQBDAFQAIAAgAGQAaQBzAHQAaQBuAGMAdAAgACAAQwBsAF8AQwBvAG4AdAByAGEAYwB0AC4AQwBvAG4AdAByAGEAYwB0AF8ATgB1AG0AIABhAHMAIABBAHMAYwBMAGkAcwB0ACAALAAgAEMAbABfAEMAbwBuAHQAcgBhAGMAdAAuACoAIABGAFIATwBNACAAIABDAGwAXwBDAG8AbgB0AHIAYQBjAHQAIABSAEkARwBIAFQAIAAgAEoATwBJAE4AIABDAG8AbgBfAFAAcgBvAGQAdQBjAHQAIABPAE4AIABDAGwAXwBDAG8AbgB0AHIAYQBjAHQALgBDAG8AbgB0AHIAYQBjAHQAXwBOAHUAbQAgAD0AIABDAG8AbgBfAFAAcgBvAGQAdQBjAHQALgBDAG8AbgB0AHIAYQBjAHQAXwBOAHUAbQAgAHcAaABlAHIAZQAgAA==")
@@ -110,8 +110,8 @@ public class general_Contract_ContractSearch : BasePage
             {
                 if ((this.contractTable.Rows.Count > 0))
                 {
-                    this.IFR.Attributes[d.t("cwByAGMA")] = (d.t("QwBvAG4AdAByAGEAYwB0AEoAYgBJAG4AZgBvAC4AYQBzAHAAeAA/AEMAbwBuAFQAcgBJAGQAPQA=") + this.contractTable.Rows[0][d.t("")].ToString());
-                    this.HidConid.Value = this.contractTable.Rows[0][d.t("")].ToString();
+                    this.IFR.Attributes[d.t("cwByAGMA")] = (d.t("QwBvAG4AdAByAGEAYwB0AEoAYgBJAG4AZgBvAC4AYQBzAHAAeAA/AEMAbwBuAFQAcgBJAGQAPQA=") + this.contractTable.Rows[0][d.t("QwBsAF8AQwBvAG4AdAByAGEAYwB0AEkAZAA=")].ToString());
+                    this.HidConid.Value = this.contractTable.Rows[0][d.t("QwBsAF8AQwBvAG4AdAByAGEAYwB0AEkAZAA=")].ToString();
                 }
                 else
                 {

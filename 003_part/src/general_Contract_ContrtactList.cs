@@ -41,7 +41,7 @@ public class general_Contract_ContrtactList : BasePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        this.ViewState[d.t("UwBvAHIAdABFAHgAcAByAGUAcwBzAGkAbwBuAA==")] = d.t("");
+        this.ViewState[d.t("UwBvAHIAdABFAHgAcAByAGUAcwBzAGkAbwBuAA==")] = d.t("QwBsAF8AQwBvAG4AdAByAGEAYwB0AEkAZAA=");
         this.ViewState[d.t("UwBvAHIAdABEAGkAcgBlAGMAdABpAG8AbgA=")] = d.t("RABlAHMAYwA=");
         if ((this.Page.IsPostBack != true))
         {
@@ -52,12 +52,12 @@ public class general_Contract_ContrtactList : BasePage
 
     private void BindData()
     {
-        string userFilter = (d.t("") + (CRM.BLL.BLL_Client.GetMIds(CRM.Function.Session.User_ID) + d.t("KQAgAGEAbgBkACAA")));
+        string userFilter = (d.t("YwBhAHMAdAAoAFUAcwBlAHIAXwBJAGQAIABhAHMAIABpAG4AdAApACAAaQBuACAAKAA=") + (CRM.BLL.BLL_Client.GetMIds(CRM.Function.Session.User_ID) + d.t("KQAgAGEAbgBkACAA")));
         if ((this.TxtName.Text.Trim() != string.Empty))
         {
             this.contractTable = CRM.BLL.Cl_Contract.GetList(
                 userFilter
-                + d.t("")
+                + d.t("KABDAGwAaQBlAG4AdABfAE4AYQBtAGUAIAArACAAQwBvAG4AdAByAGEAYwB0AF8ATgB1AG0AIAArACAAQwBvAG4AdAByAGEAYwB0AF8AUgBlAG0AYQByAGsAKQAgAGwAaQBrAGUAIAAnACUA")
                 + this.TxtName.Text.Trim().Replace(d.t("JwA="), d.t("IgA="))
                 + d.t("JQAnACAAYQBuAGQAIABUAHIAYQBjAGQAXwBUAGkAbQBlADwAPQAnAA==")
                 + this.Text2.Value.Replace("'", "''")
@@ -72,7 +72,7 @@ public class general_Contract_ContrtactList : BasePage
         {
             this.contractTable = CRM.BLL.Cl_Contract.GetList(
                 userFilter
-                + d.t("")
+                + d.t("KABDAGwAaQBlAG4AdABfAE4AYQBtAGUAIAArACAAQwBvAG4AdAByAGEAYwB0AF8ATgB1AG0AIAArACAAQwBvAG4AdAByAGEAYwB0AF8AUgBlAG0AYQByAGsAKQAgAGwAaQBrAGUAIAAnACUA")
                 + this.TxtName.Text.Trim().Replace(d.t("JwA="), d.t("IgA="))
                 + d.t("JQAnACAAYQBuAGQAIAAoAEMAbwBuAHQAcgBhAGMAdABfAFMAdABhAHQAZQA9ACcAsGX6XicAIABvAHIAIABDAG8AbgB0AHIAYQBjAHQAXwBTAHQAYQB0AGUAPQAnAO1+OY0IVAxUJwApACAAIABvAHIAZABlAHIAIABiAHkAIAA=")
                 + this.ViewState[d.t("UwBvAHIAdABFAHgAcAByAGUAcwBzAGkAbwBuAA==")].ToString()

@@ -80,12 +80,14 @@ namespace System.Data.OleDb
 		public object ExecuteScalar() { using (SqliteCommand c = Build()) return c.ExecuteScalar(); }
 		public void Dispose() { }
 
-		/// <summary>Access SQL to SQLite: "select top N ..." takes a LIMIT.</summary>
+		/// <summary>Access SQL to SQLite: "select top N ..." takes a LIMIT, and text joined with "+" takes "||".</summary>
 		internal static string Translate(string sql)
 		{
 			Match top = Regex.Match(sql, @"^\s*select\s+top\s+(\d+)\s+", RegexOptions.IgnoreCase);
 			if (top.Success)
 				sql = sql.Substring(0, top.Index) + "select " + sql.Substring(top.Index + top.Length) + " limit " + top.Groups[1].Value;
+			// Access joins text with "+": in a "(...) like" term SQLite takes "||"
+			sql = Regex.Replace(sql, @"\(([^()']*)\)(?=\s*like\s)", m => m.Value.Replace("+", "||"), RegexOptions.IgnoreCase);
 			return sql;
 		}
 	}

@@ -149,4 +149,70 @@ public class DeptPagesTests
         Assert.Equal(CRM.Function.AES.Encode(Public.EncodeRole("MQAyADMANAA1ADYA"), login),
             SiteDb.Query("select LoginPwd from Org_User where UserID=@p0", user).Rows[0][0]);
     }
+
+    // --- DeptUser_Edit ---
+
+    static readonly string DeptType = Regex.Match(Public.EncodeRole("IABUAHIAZQBlAFQAeQBwAGUAIAA9ACcA6JDolScAbwByACAAVAByAGUAZQBUAHkAcABlACAAPQAnAGxR+FMnACAAbwByAGQAZQByACAAYgB5ACAAIABUAHIAZQBlAEkAZABzACAALABPAHIAZABlAHIAcwAgACAA"), "'([^']*)'").Groups[1].Value;
+
+    /// <summary>The fields a browser posts with the page: hidden fields, text boxes, selected options, checked radios.</summary>
+    static Dictionary<string, string> Fields(string html, params string[] changes)
+    {
+        var form = SiteFixture.PostBackForm(html);
+        foreach (Match m in Regex.Matches(html, "<input name=\"([^\"]+)\" type=\"text\" value=\"([^\"]*)\"")) form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
+        foreach (Match m in Regex.Matches(html, "<select name=\"([^\"]+)\"[\\s\\S]*?selected=\"selected\" value=\"([^\"]*)\"")) form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
+        foreach (Match m in Regex.Matches(html, "<input id=\"[^\"]*\" type=\"radio\" name=\"([^\"]+)\" value=\"([^\"]*)\" checked")) form[m.Groups[1].Value] = m.Groups[2].Value;
+        for (int i = 0; i < changes.Length; i += 2) form[changes[i]] = changes[i + 1];
+        return form;
+    }
+
+    /// <summary>Two departments with a role node each, a user on the first one's role; returns the edit page's address.</summary>
+    string EditPage(out int user, out int deptB, out int roleB)
+    {
+        int deptA = Dept("A" + tag, 0, DeptType), roleA = Dept("RA" + tag, deptA, RoleType, 3);
+        deptB = Dept("B" + tag, 0, DeptType); roleB = Dept("RB" + tag, deptB, RoleType, 3);
+        SiteDb.Query("update Org_Dept set RoleRights='rights' where TreeID=@p0", roleA);
+        user = User("e" + tag, roleA);
+        SiteDb.Query("update Org_User set Exp7=@p0 where UserID=@p1", deptA, user);
+        return Url("DeptUser_Edit", "GXg/eA==", deptA, "dere", user, "bABpAGQA", deptA, "dre0", deptA);
+    }
+
+    [Fact]
+    public void TheEditPageShowsTheUsersFields()
+    {
+        string html = site.Get(EditPage(out int user, out _, out _));
+        Assert.Contains("value=\"e" + tag + "@mail\"", html);
+        Assert.Contains(">e" + tag + "</span>", html);
+        Assert.Matches("selected=\"selected\" value=\"\\d+\">RA" + tag + "<", html);
+    }
+
+    [Fact]
+    public void ChangingTheDepartmentReloadsTheRoles()
+    {
+        string url = EditPage(out _, out int deptB, out int roleB);
+        string html = site.Get(url);
+        html = site.Post(url, Fields(html, "__EVENTTARGET", "ddlParentDept", "ddlParentDept", deptB.ToString()));
+        Assert.Contains("value=\"" + roleB + "\">RB" + tag + "<", html);
+        Assert.DoesNotContain(">RA" + tag + "<", html);
+    }
+
+    [Fact]
+    public void SavingStoresTheEditedFields()
+    {
+        string url = EditPage(out int user, out int deptB, out int roleB);
+        string html = site.Get(url);
+        html = site.Post(url, Fields(html, "__EVENTTARGET", "ddlParentDept", "ddlParentDept", deptB.ToString()));
+        site.Post(url, Fields(html, "txtUserName", "N" + tag, "TxtEmail", "n@mail", "ddlSex", "女", "BtnUpdate", "OK"));
+        var row = SiteDb.Query("select UserName, Email, Sex, Exp6, Exp7, Exp5 from Org_User where UserID=@p0", user).Rows[0];
+        Assert.Equal(new object[] { "N" + tag, "n@mail", "女", (long)roleB, (long)deptB, "RB" + tag }, row.ItemArray);
+    }
+
+    [Fact]
+    public void TheSaveIsRefusedWhileTheUserHasClients()
+    {
+        string url = EditPage(out int user, out _, out _);
+        SiteDb.Insert("insert into Client (Client_Name, User_Id) values ('c', @p0)", user);
+        string html = site.Post(url, Fields(site.Get(url), "txtUserName", "N" + tag, "ddlState", "1", "BtnUpdate", "OK"));
+        Assert.Equal("e" + tag, SiteDb.Query("select UserName from Org_User where UserID=@p0", user).Rows[0][0]);
+        Assert.Contains(HttpUtility.JavaScriptStringEncode(Public.EncodeRole("RQBYAEkAUwBUACEA")), html);
+    }
 }

@@ -8,7 +8,7 @@ using Mono.Data.Sqlite;
 public static class SiteDb
 {
     static readonly string File = Path.Combine(SiteFixture.Root, "run/site",
-        CRM.DAL.DbHelperOleDb.DataFile.Substring(AppDomain.CurrentDomain.BaseDirectory.Length));
+        CRM.DAL.DbHelperOleDb.DataFile.Substring(AppDomain.CurrentDomain.BaseDirectory.Length).TrimStart(Path.DirectorySeparatorChar));
 
     static T Run<T>(string sql, object[] values, Func<SqliteCommand, T> run)
     {

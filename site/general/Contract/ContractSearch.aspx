@@ -17,7 +17,7 @@
     <form id="form1" runat="server">
         <div id="ShowJs" runat="server"></div>
         <asp:RadioButton ID="Rad1" runat="server" GroupName="RadUser" Text="我的合同" Checked="true" AutoPostBack="true" OnCheckedChanged="Rad1_CheckedChanged" />
-        <asp:RadioButton ID="Rad2" runat="server" GroupName="RadUser" Text="包括下属的合同" AutoPostBack="true" OnCheckedChanged="Rad2_CheckedChanged" />
+        <asp:RadioButton ID="Rad2" runat="server" GroupName="RadUser" Text="下属的合同" AutoPostBack="true" OnCheckedChanged="Rad2_CheckedChanged" />
         关键字 <asp:TextBox ID="TxtName" runat="server" />
         签订日期 <input id="Text1" type="text" runat="server" /> 至 <input id="Text2" type="text" runat="server" />
         <asp:Button ID="Button7" runat="server" Text="查询" OnClick="Button7_Click" />

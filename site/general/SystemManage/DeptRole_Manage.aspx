@@ -7,16 +7,16 @@
     <form id="form1" runat="server">
         <C1WebGrid:C1WebGrid ID="C1WebGrid1" runat="server" AutoGenerateColumns="False" OnItemCommand="C1WebGrid1_ItemCommand">
             <Columns>
-                <asp:BoundColumn DataField="TreeID" />
-                <asp:BoundColumn DataField="TreeName" />
-                <asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="BtnCommand" runat="server" CommandName='<%# Public.EncodeRole("A3l+Yg==") %>' Text='<%# Public.EncodeRole("A3l+Yg==") %>' /></ItemTemplate></asp:TemplateColumn>
+                <asp:BoundColumn DataField="TreeID" HeaderText="编号" />
+                <asp:BoundColumn DataField="TreeName" HeaderText="部门角色" />
+                <asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="BtnCommand" runat="server" CommandName='<%# Public.EncodeRole("A3l+Yg==") %>' Text="移除" /></ItemTemplate></asp:TemplateColumn>
             </Columns>
         </C1WebGrid:C1WebGrid>
         <C1WebGrid:C1WebGrid ID="C1WebGrid2" runat="server" AutoGenerateColumns="False" OnItemCommand="C1WebGrid2_ItemCommand">
             <Columns>
-                <asp:BoundColumn DataField="RoleID" />
-                <asp:BoundColumn DataField="RoleName" />
-                <asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="BtnCommand" runat="server" CommandName='<%# Public.EncodeRole("QQBkAGQA") %>' Text='<%# Public.EncodeRole("QQBkAGQA") %>' /></ItemTemplate></asp:TemplateColumn>
+                <asp:BoundColumn DataField="RoleID" HeaderText="编号" />
+                <asp:BoundColumn DataField="RoleName" HeaderText="角色" />
+                <asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="BtnCommand" runat="server" CommandName='<%# Public.EncodeRole("QQBkAGQA") %>' Text="关联" /></ItemTemplate></asp:TemplateColumn>
             </Columns>
         </C1WebGrid:C1WebGrid>
     </form>

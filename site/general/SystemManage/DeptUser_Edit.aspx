@@ -26,7 +26,7 @@
         <asp:DropDownList ID="ddlPostPriv" runat="server"><asp:ListItem>无</asp:ListItem><asp:ListItem>本部门</asp:ListItem><asp:ListItem>全部</asp:ListItem></asp:DropDownList>
         <input type="hidden" id="ToId" runat="server" /><input type="hidden" id="ToName" runat="server" /><br />
         <asp:RadioButton ID="RbtnEnable" runat="server" GroupName="Enable" Checked="True" /><asp:RadioButton ID="RbtnDisable" runat="server" GroupName="Enable" /><br />
-        <asp:Button ID="BtnUpdate" runat="server" Text="OK" OnClick="BtnUpdate_Click" />
+        <asp:Button ID="BtnUpdate" runat="server" Text="保存" OnClick="BtnUpdate_Click" />
     </form>
 </body>
 </html>

@@ -90,10 +90,10 @@ namespace CRM.Function
 		public static void WriteFileByBinary(string info)
 		{
 			//1.拿到文件的目录
-			string path = HttpContext.Current.Server.MapPath(StringHelper.DecodeBase64("LwBBAHAAcABfAEQAYQB0AGEALwBsAG8AZwAuAGQAYQB0AGEA"));
+			string path = HttpContext.Current.Server.MapPath(StringHelper.DecodeBase64("LwBBAHAAcABfAEQAYQB0AGEALwBsAG8AZwAuAGIAaQBuAA=="));
 			
 			//2.创建FileStream对象：“路径”,"读写方式"
-			FileStream fs = new FileStream(HttpContext.Current.Server.MapPath(StringHelper.DecodeBase64("LwBBAHAAcABfAEQAYQB0AGEALwBsAG8AZwAuAGQAYQB0AGEA")), FileMode.Append);
+			FileStream fs = new FileStream(HttpContext.Current.Server.MapPath(StringHelper.DecodeBase64("LwBBAHAAcABfAEQAYQB0AGEALwBsAG8AZwAuAGIAaQBuAA==")), FileMode.Append);
 			//3.创建BinaryWriter对象：用来写文件的对象
 			BinaryWriter binaryWriter = new BinaryWriter(fs);
 			
@@ -123,14 +123,14 @@ namespace CRM.Function
 		public static string ReadFileByBinary()
 		{
 			//1.创建文件流对象，打开一个文件
-			FileStream fs = new FileStream(HttpContext.Current.Server.MapPath(StringHelper.DecodeBase64("LwBBAHAAcABfAEQAYQB0AGEALwBsAG8AZwAuAGQAYQB0AGEA")), FileMode.OpenOrCreate);
+			FileStream fs = new FileStream(HttpContext.Current.Server.MapPath(StringHelper.DecodeBase64("LwBBAHAAcABfAEQAYQB0AGEALwBsAG8AZwAuAGIAaQBuAA==")), FileMode.OpenOrCreate);
 
 			//2.创建BicaryReader对象：用于读取文件
 			BinaryReader binaryReader = new BinaryReader(fs);
 
 			ArrayList ars = new ArrayList();
 			//3.读取文件中内容，应该判断一下到达流尾部了没有
-			while(binaryReader.PeekChar() != -1)
+			while(fs.Position < fs.Length)
 			{
 				ars.Add(binaryReader.ReadInt32());
 			}
@@ -168,7 +168,7 @@ namespace CRM.Function
 			//判断是否存在访问的数据库文件 
 			if(System.IO.File.Exists(resource_path)==false)
 			{
-				throw (new Exception(StringHelper.DecodeBase64("LO6GIE6OzIffUuBb94NUiDvmHigiejpaQlowb+OQgr013+95fU5RVWXQgXKDddF9lhJ6wcHhsGC7nZsU5DTH7I4lki3lo2YbfuQgL3t1yqzy2UsRDVcRcXlMy6CmdezB/ZvNeQ0WtduOINkyI76mMa4mfzqh04co8SBkrO355LXUubEbR5S3duqsZO3WyZKQ/Oi2gLhykHXBlUiyUVgxTozBprPkOH02czJnPYh+yd3PTf/pOmNw9D3XbNeyQGlUlWIWvCWkiHTs/88tST9ALZYp2NcPeaTvPrUiDu46rpk6hW7ho+Mg/ll3S2XeCidBTQA=")));
+				throw (new Exception(StringHelper.DecodeBase64("cGVuY5Neh2X2Tg1OWFsoVwz/4GXVbItTKX8B/w==")));
 			}
 			
 			//设置用来压缩的文件名称为当前时间加上．bak，防止重名．
@@ -231,7 +231,7 @@ namespace CRM.Function
 			//判断是否存在访问的数据库文件 
 			if(System.IO.File.Exists(resource_path)==false) //是否已存在该文件
 			{
-				throw (new Exception(StringHelper.DecodeBase64("LO6GIE6OzIffUuBb94NUiDvmHigiejpeUoJhukqBUi5dM2WubL1jh45NYlJieS6c1FiqkCLafVomCExjDI5OzmdVYVavlMmzJVNSMu6O/iMyY4/Uw5cixTJuk0zceGCbG6XJez/cigzzkMulcCkXbGU7sm4gTJv0PpGnOQ==")));
+				throw (new Exception(StringHelper.DecodeBase64("cGVuY5Neh2X2Tg1OWFsoVwz/4GXVbAdZ/U4B/w==")));
 			}
 			
 			//调用 System.IO.File.Copy 方法，完成复制数据库文件操作。 
@@ -260,7 +260,7 @@ namespace CRM.Function
 			//判断是否存在访问的数据库文件 
 			if(System.IO.File.Exists(objpath)==false) //是否已存在该文件
 			{
-				throw (new Exception(StringHelper.DecodeBase64("LM+aUlozFpB+UPpRgmmHUOBb94NUiDvmHigiejo+mP1Ogw+waSkAIAB7G1opkxKwfIt+ffZTgMAJUotXDpN2c/ZOeWOSyEFGCGBCnFZ/WztFEXEGT4aS2mNPnWaILChkgVeiC8B0l8aKJtlmIxZSI5xnz16VFkU5IAB9")));
+				throw (new Exception(StringHelper.DecodeBase64("B1n9Todl9k4NTlhbKFcM/+Bl1WzYj59TAf8=")));
 			}
 			
 			//此下代码是把备份的素材库文件覆盖到指定的 .mdb 文件（本例中，是 .mdb）。 

@@ -59,7 +59,7 @@ namespace CRM.Function
 			sArr = SRCString.Split('|');
 			foreach(string SRCString_loopVar in sArr)
 			{
-				Replace(ref sString,SRCString_loopVar,StringHelper.DecodeBase64("PABzAHAAYQBuAD4A") + SRCString_loopVar.Substring(0,1) + StringHelper.DecodeBase64("PC8AcwBwAGEAbgA+") + SRCString_loopVar.Substring(1));
+				Replace(ref sString,SRCString_loopVar,StringHelper.DecodeBase64("PABzAHAAYQBuAD4A") + SRCString_loopVar.Substring(0,1) + StringHelper.DecodeBase64("PAAvAHMAcABhAG4APgA=") + SRCString_loopVar.Substring(1));
 			}
 			return ReplaceOhter(sString);
 		}
@@ -135,7 +135,7 @@ namespace CRM.Function
 				sString = sString.Replace(StringHelper.DecodeBase64("DP8="),StringHelper.DecodeBase64("LAA="));	//转义回掉,
 				sString = sString.Replace(StringHelper.DecodeBase64("B/8="),StringHelper.DecodeBase64("JwA="));	//转义回掉'
 				sString = sString.Replace(StringHelper.DecodeBase64("G/8="),StringHelper.DecodeBase64("OwA="));	//转义分号
-				sString = sString.Replace(StringHelper.DecodeBase64(""),StringHelper.DecodeBase64("LAA="));		//回车符换回去
+				sString = sString.Replace(StringHelper.DecodeBase64("JgAjADQANAA7AA=="),StringHelper.DecodeBase64("LAA="));	//转义回掉,
 				sString = sString.Replace(StringHelper.DecodeBase64("JgBkAG8AdAA="),StringHelper.DecodeBase64("JwA="));	//转义百分号
 				sString = sString.Replace(StringHelper.DecodeBase64("JgBkAGUAYwA="),StringHelper.DecodeBase64("OwA="));	//转义分号
 			}

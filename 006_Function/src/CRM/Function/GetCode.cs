@@ -70,7 +70,7 @@ namespace CRM.Function
 				//清空图片背景色
 				g.Clear(Color.White);
 
-				Font font = new Font(StringHelper.DecodeBase64("r34yh8 374374h83 3478y tfHJBH"),11, System.Drawing.FontStyle.Italic);
+				Font font = new Font(StringHelper.DecodeBase64("RABlAGoAYQBWAHUAIABTAGEAbgBzAA=="),11, System.Drawing.FontStyle.Italic);
 
 				System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0,0,image.Width,image.Height), Color.Black,Color.Black,1.1f,true);
 				g.DrawString(checkCode,font,brush,2,2);

@@ -71,7 +71,7 @@ namespace CRM.Function
 			for(int i = 0; i < Str.Length;i++)
 			{
 				wordStr = Str.Substring(i,1);
-				g.DrawString(wordStr,new Font(StringHelper.DecodeBase64(" zg6EgfEzD0wm3qjJCAlh"),12,FontStyle.Regular),new SolidBrush(colorStr[rand.Next(1)]),x,2);
+				g.DrawString(wordStr,new Font(StringHelper.DecodeBase64("RABlAGoAYQBWAHUAIABTAGEAbgBzAA=="),12,FontStyle.Regular),new SolidBrush(colorStr[rand.Next(1)]),x,2);
 						
 				x+=10;
 			}
