@@ -12,7 +12,7 @@ namespace Global
 		/// </summary>
 		public void ShowMsg(string msg, string script)
 		{
-			ClientScript.RegisterStartupScript(GetType(), "ShowMsg", "<script type=\"text/javascript\">alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');" + script + "</script>");
+			ClientScript.RegisterStartupScript(GetType(), "ShowMsg", "<script type=\"text/javascript\">alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');</script><script type=\"text/javascript\">" + script + "</script>");
 		}
 
 		/// <summary>

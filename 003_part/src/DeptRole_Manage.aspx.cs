@@ -14,9 +14,9 @@ public partial class general_SystemManage_DeptRole_Manage : Global.BasePage
     {
         if (!this.IsPostBack)
         {
-            if (Request[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")] != null)
+            if (Request[Public.EncodeRole("aQBkAA==")] != null)
             {
-                ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")] = int.Parse(Request[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString()).ToString();
+                ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")] = int.Parse(Request[Public.EncodeRole("aQBkAA==")].ToString()).ToString();
                 BindDept(); 
                 BindRole(); //绑定角色
             }
@@ -55,17 +55,17 @@ public partial class general_SystemManage_DeptRole_Manage : Global.BasePage
                 if (result > 0)
                 {
                     BindDept();
-                    ShowMsg(Public.EncodeRole("0olygvt5ZJYQYp9SIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABSAG8AbABlAF8ATQBhAG4AYQBnAGUALgBhAHMAcAB4AD8AaQBkAD0A") + this.ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString() + Public.EncodeRole("KQApADsA"));
+                    ShowMsg(Public.EncodeRole("0olygvt5ZJYQYp9SIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABSAG8AbABlAF8ATQBhAG4AYQBnAGUALgBhAHMAcAB4AD8AaQBkAD0A") + this.ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString() + Public.EncodeRole("JwApAA=="));
                 }
                 else
                 {
-                    ShowMsg(Public.EncodeRole("0olygvt5ZJYxWSWNIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABSAG8AbABlAF8ATQBhAG4AYQBnAGUALgBhAHMAcAB4AD8AaQBkAD0A") + this.ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString() + Public.EncodeRole("KQApADsA"));
+                    ShowMsg(Public.EncodeRole("0olygvt5ZJYxWSWNIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABSAG8AbABlAF8ATQBhAG4AYQBnAGUALgBhAHMAcAB4AD8AaQBkAD0A") + this.ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString() + Public.EncodeRole("JwApAA=="));
                 }
             }
             else
             {
                 BindDept();
-                ShowMsg(Public.EncodeRole("94tIUQZc5YstTn9PKHXli9KJcoItTkBiCWcodTdiKAAFU+xiu3lMgIR2KQA5ZdhTdlHSiXKCFmIDjGOQMFJ2UdZO6JDolSEA"), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABSAG8AbABlAF8ATQBhAG4AYQBnAGUALgBhAHMAcAB4AD8AaQBkAD0A") + this.ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString() + Public.EncodeRole("KQApADsA"));
+                ShowMsg(Public.EncodeRole("94tIUQZc5YstTn9PKHXli9KJcoItTkBiCWcodTdiKAAFU+xiu3lMgIR2KQA5ZdhTdlHSiXKCFmIDjGOQMFJ2UdZO6JDolSEA"), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABSAG8AbABlAF8ATQBhAG4AYQBnAGUALgBhAHMAcAB4AD8AaQBkAD0A") + this.ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString() + Public.EncodeRole("JwApAA=="));
             }
         }
     }
@@ -128,12 +128,12 @@ public partial class general_SystemManage_DeptRole_Manage : Global.BasePage
                         if (result > 0)
                         {
                             BindDept();
-                            ShowMsg(Public.EncodeRole("0olygvttoFIQYp9SIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABSAG8AbABlAF8ATQBhAG4AYQBnAGUALgBhAHMAcAB4AD8AaQBkAD0A") + this.ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString() + Public.EncodeRole("KQApADsA"));
+                            ShowMsg(Public.EncodeRole("0olygvttoFIQYp9SIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABSAG8AbABlAF8ATQBhAG4AYQBnAGUALgBhAHMAcAB4AD8AaQBkAD0A") + this.ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString() + Public.EncodeRole("JwApAA=="));
                         }
                     }
                     else
                     { 
-                        ShowMsg(Public.EncodeRole("0olygvttoFIxWSWNIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABSAG8AbABlAF8ATQBhAG4AYQBnAGUALgBhAHMAcAB4AD8AaQBkAD0A") + this.ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString() + Public.EncodeRole("KQApADsA"));
+                        ShowMsg(Public.EncodeRole("0olygvttoFIxWSWNIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABSAG8AbABlAF8ATQBhAG4AYQBnAGUALgBhAHMAcAB4AD8AaQBkAD0A") + this.ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString() + Public.EncodeRole("JwApAA=="));
                     }
 
                  
@@ -143,7 +143,7 @@ public partial class general_SystemManage_DeptRole_Manage : Global.BasePage
             else
             {
                 BindDept(); //绑定部门
-                ShowMsg(Public.EncodeRole("5YvokOiVLU7yXQlnZGvSiXKCIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABSAG8AbABlAF8ATQBhAG4AYQBnAGUALgBhAHMAcAB4AD8AaQBkAD0A") + this.ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString() + Public.EncodeRole("KQApADsA"));
+                ShowMsg(Public.EncodeRole("5YvokOiVLU7yXQlnZGvSiXKCIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABSAG8AbABlAF8ATQBhAG4AYQBnAGUALgBhAHMAcAB4AD8AaQBkAD0A") + this.ViewState[Public.EncodeRole("dre0HbMcJf8kSTcAp1xu9w==")].ToString() + Public.EncodeRole("JwApAA=="));
             }
         }
     }

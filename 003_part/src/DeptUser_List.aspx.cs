@@ -14,9 +14,9 @@ public partial class general_SystemManage_DeptUser_List : Global.BasePage
     {
         if (!this.IsPostBack)
         {
-            if (Request[Public.EncodeRole("dre0")] != null)
+            if (Request[Public.EncodeRole("aQBkAA==")] != null)
             {
-                ViewState[Public.EncodeRole("dre0")] = Request[Public.EncodeRole("dre0")].ToString();
+                ViewState[Public.EncodeRole("dre0")] = Request[Public.EncodeRole("aQBkAA==")].ToString();
                 this.Hid.Value = this.ViewState[Public.EncodeRole("dre0")].ToString();
                 CRM.Model.Org_Dept model = CRM.BLL.Org_Dept.GetModel(Int32.Parse(this.ViewState[Public.EncodeRole("dre0")].ToString()));
                 if (model != null)
@@ -54,11 +54,11 @@ public partial class general_SystemManage_DeptUser_List : Global.BasePage
                 if (result > 0)
                 {
                     BindData();
-                    ShowMsg(Public.EncodeRole("xV2OVP5envxvfRY9Uw=="), Public.EncodeRole("0olyb1TagVYxW/RRHAA8AA=="));
+                    ShowMsg(Public.EncodeRole("xlsBePJdzZFufyEA"), "");
                 }
                 else
                 {
-                    ShowMsg(Public.EncodeRole("1lJgUw=="), Public.EncodeRole("0olybDtNrl+UT1HycloAKQAAQSxPwGAKZ15yUss9egA="));
+                    ShowMsg(Public.EncodeRole("xlsBeM2Rbn8xWSWNIQA="), Public.EncodeRole("0olybDtNrl+UT1HycloAKQAAQSxPwGAKZ15yUss9egA="));
                 }
             }
         }

@@ -49,9 +49,17 @@ public class DeptPagesTests
 
     static int Count(string sql, params object[] values) { return SiteDb.Query(sql, values).Rows.Count; }
 
+    /// <summary>Follows the redirect in the action's message script, as the browser would, and returns the page it lands on.</summary>
+    string Follow(string url, string html)
+    {
+        var m = Regex.Match(html, "<script[^>]*>[^<]*\\('([^'<]+\\.aspx\\?[^'<]+)'\\)");
+        Assert.True(m.Success, "no valid redirect script");
+        return site.Get(new Uri(new Uri(SiteFixture.Address + url), m.Groups[1].Value).PathAndQuery);
+    }
+
     // --- DeptRole_Manage ---
 
-    const string RoleKey = "dre0HbMcJf8kSTcAp1xu9w==";
+    const string RoleKey = "aQBkAA==";
 
     [Fact]
     public void AttachingARoleAddsItToTheDepartmentsRoles()
@@ -67,6 +75,7 @@ public class DeptPagesTests
         Assert.Equal(1, node.Rows.Count);
         Assert.Equal(RoleType, node.Rows[0]["TreeType"]);
         Assert.Contains("<td>" + node.Rows[0]["TreeID"] + "</td><td>R" + tag + "</td>", html);
+        Assert.Contains("<td>" + node.Rows[0]["TreeID"] + "</td><td>R" + tag + "</td>", Follow(url, html));
     }
 
     [Fact]
@@ -96,7 +105,7 @@ public class DeptPagesTests
 
     // --- DeptUser_List ---
 
-    const string ListKey = "dre0";
+    const string ListKey = "aQBkAA==";
 
     /// <summary>A department with a role node, and users on that role (the given states).</summary>
     int DeptWithUsers(params int[] states)
@@ -201,9 +210,10 @@ public class DeptPagesTests
         string url = EditPage(out int user, out int deptB, out int roleB);
         string html = site.Get(url);
         html = site.Post(url, Fields(html, "__EVENTTARGET", "ddlParentDept", "ddlParentDept", deptB.ToString()));
-        site.Post(url, Fields(html, "txtUserName", "N" + tag, "TxtEmail", "n@mail", "ddlSex", "女", "BtnUpdate", "OK"));
+        html = site.Post(url, Fields(html, "txtUserName", "N" + tag, "TxtEmail", "n@mail", "ddlSex", "女", "BtnUpdate", "OK"));
         var row = SiteDb.Query("select UserName, Email, Sex, Exp6, Exp7, Exp5 from Org_User where UserID=@p0", user).Rows[0];
         Assert.Equal(new object[] { "N" + tag, "n@mail", "女", (long)roleB, (long)deptB, "RB" + tag }, row.ItemArray);
+        Assert.Contains(">A" + tag + "</span>", Follow(url, html));
     }
 
     [Fact]
