@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace C1WebTests
@@ -75,14 +74,7 @@ namespace C1WebTests
 
         static object Diary(string sql, object value)
         {
-            using (var conn = new SqliteConnection("Data Source=" + Path.Combine(SiteFixture.Root, "run/site/App_Data/log.data")))
-            using (var cmd = conn.CreateCommand())
-            {
-                conn.Open();
-                cmd.CommandText = sql;
-                cmd.Parameters.AddWithValue("@v", value);
-                return cmd.ExecuteScalar();
-            }
+            return SiteDb.Query(sql.Replace("@v", "@p0"), value).Rows[0][0];
         }
 
         [Fact]
