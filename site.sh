@@ -6,7 +6,6 @@ set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$PWD RUN=$PWD/run PORT=${SITE_PORT:-8080} FCGI=${FCGI_PORT:-9000}
 PROJECTS="CRM.csproj PubClass.csproj C1.csproj"
-export MONO_IOMAP=all
 
 stop() {
     # the servers of this checkout: found by their command lines, which name its run/ folder

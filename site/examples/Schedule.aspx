@@ -18,8 +18,9 @@
             t.Columns.Add("End", typeof(DateTime));
             foreach (DataRow r in CRM.BLL.Diary.GetAllList().Tables[0].Rows)
             {
-                CRM.Model.Diary m = CRM.BLL.Diary.GetModel(Convert.ToInt32(r["DiaryID"]));
-                t.Rows.Add(m.DiaryID, m.Content, m.Exp1, m.TypeName, m.DiaryDate, m.Exp2 == "" ? m.DiaryDate : DateTime.Parse(m.Exp2));
+                DateTime start = Convert.ToDateTime(r["DiaryDate"]);
+                string end = r["Exp2"].ToString();
+                t.Rows.Add(Convert.ToInt32(r["DiaryID"]), r["Content"], r["Exp1"], r["TypeName"], start, end == "" ? start : DateTime.Parse(end));
             }
             return t;
         }

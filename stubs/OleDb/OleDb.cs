@@ -11,16 +11,13 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-	public enum OleDbType { Integer = 3, Currency = 6, Date = 7, Boolean = 11, VarChar = 200, VarWChar = 202, LongVarWChar = 203, Decimal = 14, Double = 5 }
+	public enum OleDbType { Integer = 3 }
 
 	public sealed class OleDbParameter
 	{
 		public OleDbParameter(string name, object value) { ParameterName = name; Value = value; }
-		public OleDbParameter(string name, OleDbType dbType) { ParameterName = name; OleDbType = dbType; }
-		public OleDbParameter(string name, OleDbType dbType, int size) : this(name, dbType) { Size = size; }
+		public OleDbParameter(string name, OleDbType dbType, int size) { ParameterName = name; }
 		public string ParameterName { get; set; }
-		public OleDbType OleDbType { get; set; }
-		public int Size { get; set; }
 		public object Value { get; set; }
 	}
 
@@ -28,8 +25,6 @@ namespace System.Data.OleDb
 	{
 		internal readonly List<OleDbParameter> Items = new List<OleDbParameter>();
 		public OleDbParameter Add(OleDbParameter p) { Items.Add(p); return p; }
-		public void Clear() { Items.Clear(); }
-		public int Count { get { return Items.Count; } }
 	}
 
 	public sealed class OleDbConnection : IDisposable
@@ -37,41 +32,23 @@ namespace System.Data.OleDb
 		internal SqliteConnection Inner;
 		public OleDbConnection(string connectionString)
 		{
-			ConnectionString = connectionString;
 			Match m = Regex.Match(connectionString, @"Data Source\s*=\s*([^;]+)", RegexOptions.IgnoreCase);
 			Inner = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = m.Success ? m.Groups[1].Value.Trim() : "", Version = 3 }.ToString());
 		}
-		public string ConnectionString { get; private set; }
-		public ConnectionState State { get { return Inner.State; } }
 		public void Open() { Inner.Open(); }
-		public void Close() { Inner.Close(); }
-		public void Dispose() { Inner.Dispose(); }
-		public OleDbTransaction BeginTransaction() { return new OleDbTransaction(Inner.BeginTransaction()); }
-	}
-
-	public sealed class OleDbTransaction : IDisposable
-	{
-		internal SqliteTransaction Inner;
-		internal OleDbTransaction(SqliteTransaction inner) { Inner = inner; }
-		public void Commit() { Inner.Commit(); }
-		public void Rollback() { Inner.Rollback(); }
 		public void Dispose() { Inner.Dispose(); }
 	}
 
 	public sealed class OleDbCommand : IDisposable
 	{
-		public OleDbCommand() { Parameters = new OleDbParameterCollection(); }
-		public OleDbCommand(string cmdText, OleDbConnection connection) : this() { CommandText = cmdText; Connection = connection; }
+		public OleDbCommand(string cmdText, OleDbConnection connection) { CommandText = cmdText; Connection = connection; Parameters = new OleDbParameterCollection(); }
 		public string CommandText { get; set; }
 		public OleDbConnection Connection { get; set; }
-		public OleDbTransaction Transaction { get; set; }
-		public CommandType CommandType { get; set; }
 		public OleDbParameterCollection Parameters { get; private set; }
 
 		internal SqliteCommand Build()
 		{
 			SqliteCommand cmd = new SqliteCommand(Translate(CommandText), Connection.Inner);
-			if (Transaction != null) cmd.Transaction = Transaction.Inner;
 			foreach (OleDbParameter p in Parameters.Items)
 				cmd.Parameters.Add(new SqliteParameter { Value = p.Value ?? DBNull.Value });
 			return cmd;
@@ -96,8 +73,6 @@ namespace System.Data.OleDb
 	{
 		private readonly OleDbCommand command;
 		public OleDbDataAdapter(OleDbCommand selectCommand) { command = selectCommand; }
-		public OleDbDataAdapter(string selectCommandText, OleDbConnection connection) { command = new OleDbCommand(selectCommandText, connection); }
-		public int Fill(DataSet dataSet) { return Fill(dataSet, "Table"); }
 		public int Fill(DataSet dataSet, string srcTable)
 		{
 			using (SqliteCommand c = command.Build())

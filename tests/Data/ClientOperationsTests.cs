@@ -160,11 +160,11 @@ public class ClientOperationsTests
     [Fact]
     public void SubordinatesOfADealtMainClientBecomeDealt()
     {
-        string cols = "Client_StateType,Client_DownIds";
+        string cols = "Client_StateType,Client_DownIds", dealt = Global.d.t("8l0QYqROols3Yg==");
         int sub1 = Add("Client", cols, "'new',''"), sub2 = Add("Client", cols, "'new',''"), sub3 = Add("Client", cols, "'new',''");
-        Add("Client", cols, "'已成交客户','" + sub1 + "," + sub2 + ",'");
+        Add("Client", cols, "'" + dealt + "','" + sub1 + "," + sub2 + ",'");
         Add("Client", cols, "'new','" + sub3 + "'");
         Bll.UpdateClentDown();
-        Assert.Equal(new[] { "已成交客户", "已成交客户", "new" }, new[] { sub1, sub2, sub3 }.Select(i => Client(i, "Client_StateType")));
+        Assert.Equal(new[] { dealt, dealt, "new" }, new[] { sub1, sub2, sub3 }.Select(i => Client(i, "Client_StateType")));
     }
 }

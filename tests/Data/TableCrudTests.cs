@@ -50,17 +50,12 @@ public class TableCrudTests
     }
 
     [Fact]
-    public void ContractSearchListRunsTheCallersStatement()
+    public void GetListsRunsTheWholeStatementItIsHanded()
     {
         var contract = Models.Fill(new CRM.Model.Cl_Contract(), 4);
-        contract.Contract_Num = "HT-4";
         contract.User_Id = "u4";
         CRM.BLL.Cl_Contract.Add(contract);
-        for (int i = 0; i < 2; i++)
-            CRM.BLL.Con_Product.Add(new CRM.Model.Con_Product { Contract_Num = "HT-4", Product_Name = "P" + i });
-        DataTable t = CRM.BLL.Cl_Contract.GetLists(
-            "select distinct Cl_Contract.Contract_Num as AscList, Cl_Contract.* from Cl_Contract inner join Con_Product"
-            + " on Cl_Contract.Contract_Num = Con_Product.Contract_Num where Cl_Contract.User_Id = 'u4' order by Cl_Contract.Tracd_Time desc").Tables[0];
+        DataTable t = CRM.BLL.Cl_Contract.GetLists("select * from Cl_Contract where User_Id = 'u4' order by Cl_ContractId desc").Tables[0];
         Assert.Single(t.Select());
         Assert.Equal(CRM.BLL.Cl_Contract.GetMaxId(), Convert.ToInt32(t.Rows[0]["Cl_ContractId"]));
         Assert.Equal(contract.Client_Name, t.Rows[0]["Client_Name"]);

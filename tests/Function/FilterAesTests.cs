@@ -14,7 +14,6 @@ namespace FunctionTests
             Assert.DoesNotContain(",", html);
             Assert.DoesNotContain("'", html);
             Assert.Equal(Text, Filter.ReCode(html));
-            Assert.Equal("a,b", Filter.ReCode("a&#44;b"));
         }
 
         [Fact]

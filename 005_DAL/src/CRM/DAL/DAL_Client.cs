@@ -77,7 +77,8 @@ namespace CRM.DAL
 				if (remove)
 				{
 					ids.RemoveAt(i);
-					names.Remove(deptName);
+					if (i < names.Count)
+						names.RemoveAt(i);
 				}
 				else if (i < names.Count)
 					names[i] = deptName;
@@ -181,7 +182,8 @@ namespace CRM.DAL
 			int count = 0;
 			DataSet ds = DbHelperOleDb.Query(StringDecoder.Decode("cwBlAGwAZQBjAHQAIABbAEMAbABpAGUAbgB0AF8ARABvAHcAbgBJAGQAcwBdACAAZgByAG8AbQAgAFsAQwBsAGkAZQBuAHQAXQAgAHcAaABlAHIAZQAgAFsAQwBsAGkAZQBuAHQAXwBTAHQAYQB0AGUAVAB5AHAAZQBdAD0APwAgAGEAbgBkACAAWwBDAGwAaQBlAG4AdABfAEQAbwB3AG4ASQBkAHMAXQA8AD4AJwAnAA=="), Parameter(StringDecoder.Decode("QABDAGwAaQBlAG4AdABfAFMAdABhAHQAZQBUAHkAcABlAA=="), dealt));
 			foreach (DataRow row in ds.Tables[0].Rows)
-				count += DbHelperOleDb.ExecuteSql(StringDecoder.Decode("dQBwAGQAYQB0AGUAIABbAEMAbABpAGUAbgB0AF0AIABzAGUAdAAgAFsAQwBsAGkAZQBuAHQAXwBTAHQAYQB0AGUAVAB5AHAAZQBdAD0APwAgAHcAaABlAHIAZQAgAFsAQwBsAGkAZQBuAHQAXwBJAGQAXQAgAGkAbgAgACgA") + row[0].ToString().Trim(',') + StringDecoder.Decode("KQA="), Parameter(StringDecoder.Decode("QABDAGwAaQBlAG4AdABfAFMAdABhAHQAZQBUAHkAcABlAA=="), dealt));
+				foreach (string id in row[0].ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+					count += DbHelperOleDb.ExecuteSql(StringDecoder.Decode("dQBwAGQAYQB0AGUAIABbAEMAbABpAGUAbgB0AF0AIABzAGUAdAAgAFsAQwBsAGkAZQBuAHQAXwBTAHQAYQB0AGUAVAB5AHAAZQBdAD0APwAgAHcAaABlAHIAZQAgAFsAQwBsAGkAZQBuAHQAXwBJAGQAXQA9AD8A"), Parameter(StringDecoder.Decode("QABDAGwAaQBlAG4AdABfAFMAdABhAHQAZQBUAHkAcABlAA=="), dealt), Parameter(StringDecoder.Decode("QABDAGwAaQBlAG4AdABfAEkAZAA="), id));
 			return count;
 		}
 	}
