@@ -193,7 +193,7 @@ public partial class general_SystemManage_DeptUser_Edit : Global.BasePage
         DataSet ds1 = CRM.BLL.Org_Dept.GetList(Public.EncodeRole("VAByAGUAZQBUAHkAcABlAD0AJwDSiXKCJwAgAGEAbgBkACAAUABhAHIAZQBuAHQASQBEAD0A") + this.ddlParentDept.SelectedValue);
         if (ds1.Tables[0].Rows.Count == 0)
         {
-            ShowMsg(Public.EncodeRole("xV2OVP5envxvfRY9Uw=="), Public.EncodeRole("OAAQTgAo6JDolQBJRBlbBk7aXQBhkOmUXFPaXpxoHWCCZE4ARABJAGmSFZN3KQA=") + this.ViewState[Public.EncodeRole("bGlkZQ==")].ToString() + Public.EncodeRole("JwApAA=="));
+            ShowMsg(Public.EncodeRole("5YvokOiVC06hbAln0olygiEA"), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcA") + this.ViewState[Public.EncodeRole("bGlkZQ==")].ToString() + Public.EncodeRole("JwApAA=="));
         }
         else
         {

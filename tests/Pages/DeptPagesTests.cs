@@ -202,6 +202,10 @@ public class DeptPagesTests
         html = site.Post(url, Fields(html, "__EVENTTARGET", "ddlParentDept", "ddlParentDept", deptB.ToString()));
         Assert.Contains("value=\"" + roleB + "\">RB" + tag + "<", html);
         Assert.DoesNotContain(">RA" + tag + "<", html);
+        // a department without roles is refused, and the message's script reloads the edit page
+        int deptC = Dept("C" + tag, 0, DeptType);
+        html = site.Post(url, Fields(site.Get(url), "__EVENTTARGET", "ddlParentDept", "ddlParentDept", deptC.ToString()));
+        Assert.Contains("value=\"e" + tag + "@mail\"", Follow(url, html));
     }
 
     [Fact]
