@@ -58,6 +58,14 @@ namespace C1Tests
             p.Occurrences = 3;
             Assert.Equal(new[] { Monday, Monday.AddMonths(2), Monday.AddMonths(4) },
                 Apps.GetOccurrences(app, Monday, Monday.AddMonths(7)).Select(a => a.Start.Date));
+            // a day of month before the start's: the first occurrence is a month later, and the count holds
+            DateTime start = new DateTime(Monday.Year, Monday.Month, 20).AddMonths(1);
+            Appointment late = Apps.Add(start.AddHours(8), TimeSpan.FromMinutes(30), "Day 5");
+            RecurrencePattern q = late.GetRecurrencePattern();
+            q.RecurrenceType = RecurrenceTypeEnum.Monthly;
+            q.DayOfMonth = 5;
+            q.Occurrences = 3;
+            Assert.Equal(3, Apps.GetOccurrences(late, start, start.AddMonths(6)).Count());
         }
 
         [Fact]

@@ -1141,10 +1141,12 @@ namespace C1.C1Schedule
                 case RecurrenceTypeEnum.MonthlyNth:
                     if (Occurrences > 0 && !NoEndDate)
                     {
-                        // The last occurrence falls (count - 1) intervals after the start month, and
-                        // the end is that month's last day. Example: 3 monthly occurrences from 10
-                        // January end on 31 March.
-                        _patternEndDate = new DateTime(PatternStartDate.Year, PatternStartDate.Month, 1).AddMonths(_interval * (Occurrences - 1) + 1).AddDays(-1);
+                        // The last occurrence falls (count - 1) intervals after the first one's month,
+                        // and the end is that month's last day. Example: 3 monthly occurrences from 10
+                        // January end on 31 March; on day 5 from 20 January the first is in February,
+                        // so they end on 30 April.
+                        int first = RecurrenceType == RecurrenceTypeEnum.Monthly && Math.Min(_dayOfMonth, DateTime.DaysInMonth(PatternStartDate.Year, PatternStartDate.Month)) < PatternStartDate.Day ? _interval : 0;
+                        _patternEndDate = new DateTime(PatternStartDate.Year, PatternStartDate.Month, 1).AddMonths(first + _interval * (Occurrences - 1) + 1).AddDays(-1);
                     }
                     _patternReferencePoint = new DateTime(PatternStartDate.Year, PatternStartDate.Month, 1);
                     break;
@@ -1260,8 +1262,10 @@ namespace C1.C1Schedule
                     if (Occurrences > 0 && !NoEndDate)
                     {
                         // Same rule as monthly: 2 yearly occurrences end on the last day of the
-                        // year one interval after the start year.
-                        _patternEndDate = new DateTime(PatternStartDate.Year, 1, 1).AddYears(_interval * (Occurrences - 1) + 1).AddDays(-1);
+                        // year one interval after the first one's year.
+                        int first = RecurrenceType == RecurrenceTypeEnum.Yearly && (_monthOfYear < PatternStartDate.Month
+                            || _monthOfYear == PatternStartDate.Month && _dayOfMonth < PatternStartDate.Day) ? _interval : 0;
+                        _patternEndDate = new DateTime(PatternStartDate.Year, 1, 1).AddYears(first + _interval * (Occurrences - 1) + 1).AddDays(-1);
                     }
                     break;
             }
