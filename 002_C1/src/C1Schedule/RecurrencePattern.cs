@@ -1094,6 +1094,18 @@ namespace C1.C1Schedule
         }
 
         /// <summary>
+        /// Day of the Instance-th (or last) pattern weekday in the given month of the start year.
+        /// </summary>
+        private int NthDay(int month)
+        {
+            DayOfWeek dow = _listDays.Count == 1 ? _listDays[0] : DayOfWeek.Sunday;
+            int days = DateTime.DaysInMonth(PatternStartDate.Year, month);
+            if (_instance == WeekOfMonthEnum.Last)
+                return days - ((int)new DateTime(PatternStartDate.Year, month, days).DayOfWeek - (int)dow + 7) % 7;
+            return 1 + ((int)dow - (int)new DateTime(PatternStartDate.Year, month, 1).DayOfWeek + 7) % 7 + ((int)_instance - 1) * 7;
+        }
+
+        /// <summary>
         /// Recomputes the reference point for the weekly match and, when an occurrence count is
         /// set, derives PatternEndDate from it. It clears _description so the summary is rebuilt,
         /// and resets _changed.
@@ -1144,8 +1156,9 @@ namespace C1.C1Schedule
                         // The last occurrence falls (count - 1) intervals after the first one's month,
                         // and the end is that month's last day. Example: 3 monthly occurrences from 10
                         // January end on 31 March; on day 5 from 20 January the first is in February,
-                        // so they end on 30 April.
-                        int first = RecurrenceType == RecurrenceTypeEnum.Monthly && Math.Min(_dayOfMonth, DateTime.DaysInMonth(PatternStartDate.Year, PatternStartDate.Month)) < PatternStartDate.Day ? _interval : 0;
+                        // so they end on 30 April. An Nth weekday before the start day moves it the same way.
+                        int day = RecurrenceType == RecurrenceTypeEnum.Monthly ? Math.Min(_dayOfMonth, DateTime.DaysInMonth(PatternStartDate.Year, PatternStartDate.Month)) : NthDay(PatternStartDate.Month);
+                        int first = day < PatternStartDate.Day ? _interval : 0;
                         _patternEndDate = new DateTime(PatternStartDate.Year, PatternStartDate.Month, 1).AddMonths(first + _interval * (Occurrences - 1) + 1).AddDays(-1);
                     }
                     _patternReferencePoint = new DateTime(PatternStartDate.Year, PatternStartDate.Month, 1);
@@ -1263,8 +1276,9 @@ namespace C1.C1Schedule
                     {
                         // Same rule as monthly: 2 yearly occurrences end on the last day of the
                         // year one interval after the first one's year.
-                        int first = RecurrenceType == RecurrenceTypeEnum.Yearly && (_monthOfYear < PatternStartDate.Month
-                            || _monthOfYear == PatternStartDate.Month && _dayOfMonth < PatternStartDate.Day) ? _interval : 0;
+                        int day = RecurrenceType == RecurrenceTypeEnum.Yearly ? _dayOfMonth : NthDay(_monthOfYear);
+                        int first = _monthOfYear < PatternStartDate.Month
+                            || _monthOfYear == PatternStartDate.Month && day < PatternStartDate.Day ? _interval : 0;
                         _patternEndDate = new DateTime(PatternStartDate.Year, 1, 1).AddYears(first + _interval * (Occurrences - 1) + 1).AddDays(-1);
                     }
                     break;
