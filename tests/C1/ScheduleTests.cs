@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using C1.C1Schedule;
 using Xunit;
@@ -105,6 +106,24 @@ namespace C1Tests
             reminder.Dismiss();
             Assert.False(app.ReminderSet);
             Assert.False(signal.WaitOne(800));
+        }
+
+        [Fact]
+        public void ReminderSetBeforeThePatternFiresForTodaysOccurrence()
+        {
+            C1ScheduleStorage storage = new C1ScheduleStorage();
+            AutoResetEvent signal = new AutoResetEvent(false);
+            storage.ReminderFire += (s, e) => { if (e.Reminder.ParentAppointment.Start.Date == DateTime.Today) signal.Set(); };
+            Appointment app = storage.AppointmentStorage.Appointments.Add(DateTime.Now.AddMinutes(1), TimeSpan.FromMinutes(30), "Daily call");
+            app.ReminderSet = true;
+            app.ReminderTimeBeforeStart = TimeSpan.FromSeconds(59);
+            RecurrencePattern p = app.GetRecurrencePattern();
+            p.RecurrenceType = RecurrenceTypeEnum.Daily;
+            p.Occurrences = 6;
+
+            Assert.Equal(storage.AppointmentStorage.Appointments.GetOccurrences(app, DateTime.Today, DateTime.Today.AddDays(7)).Count(a => a.Reminder != null),
+                ((ReminderCollection)typeof(C1ScheduleStorage).GetProperty("Reminders", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(storage)).Count);
+            Assert.True(signal.WaitOne(10000));
         }
 
         [Fact]

@@ -39,6 +39,8 @@ namespace C1.C1Schedule
 						if (app.ParentRecurrence == e.Appointment)
 						{
 							this._days.RemoveAppointment(app);
+							if (app.Reminder != null)
+								_reminders.Remove(app.Reminder);
 						}
 					}
 				}
@@ -95,6 +97,8 @@ namespace C1.C1Schedule
 						if (app.ParentRecurrence == e.Appointment)
 						{
 							this._days.RemoveAppointment(app);
+							if (app.Reminder != null)
+								_reminders.Remove(app.Reminder);
 						}
 					}
 				}
@@ -120,9 +124,12 @@ namespace C1.C1Schedule
 		internal void OnAppointmentChanged(object sender, AppointmentEventArgs e)
 		{
 			// Occurrences are rebuilt from scratch because a pattern edit can move, add or drop
-			// any of them.
+			// any of them. Their reminders leave with them, and so does a reminder the master got
+			// while it was single, since reminders of recurring appointments are not kept.
 			if (e.Appointment.IsRecurring)
 			{
+				if (e.Appointment.Reminder != null)
+					_reminders.Remove(e.Appointment.Reminder);
 				foreach (Day day in this._days)
 				{
 					for (int i = day.Appointments.Count - 1; i >= 0; i--)
@@ -131,6 +138,8 @@ namespace C1.C1Schedule
 						if (app.ParentRecurrence == e.Appointment)
 						{
 							this._days.RemoveAppointment(app);
+							if (app.Reminder != null)
+								_reminders.Remove(app.Reminder);
 						}
 					}
 				}
