@@ -158,14 +158,45 @@ namespace C1Tests
                     copy.Import(path, format);
                     AppointmentCollection apps = copy.AppointmentStorage.Appointments;
                     Assert.Equal(new[] { "Review", "Team & plans" }, apps.Select(a => a.Subject).OrderBy(s => s));
-                    // iCal is written without the recurrence rule; the other formats keep it
-                    int expected = format == FileFormatEnum.iCal ? 2 : 3;
-                    Assert.Equal(expected, apps.GetOccurrences(Monday, Monday.AddDays(5)).Count);
+                    Assert.Equal(3, apps.GetOccurrences(Monday, Monday.AddDays(5)).Count);
                 }
             }
             finally
             {
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ICalKeepsRecurrenceRules()
+        {
+            C1ScheduleStorage storage = new C1ScheduleStorage();
+            AppointmentCollection apps = storage.AppointmentStorage.Appointments;
+            RecurrencePattern weekly = Recurring(apps, "Weekly", RecurrenceTypeEnum.Weekly).GetRecurrencePattern();
+            weekly.DayOfWeekMask = WeekDaysEnum.Tuesday | WeekDaysEnum.Thursday;
+            weekly.Interval = 2;
+            weekly.Occurrences = 5;
+            RecurrencePattern daily = Recurring(apps, "Daily", RecurrenceTypeEnum.Daily).GetRecurrencePattern();
+            daily.PatternEndDate = Monday.AddDays(9);
+            string path = Path.GetTempFileName();
+            try
+            {
+                storage.Export(path, FileFormatEnum.iCal);
+                C1ScheduleStorage copy = new C1ScheduleStorage();
+                copy.Import(path, FileFormatEnum.iCal);
+                foreach (Appointment original in apps)
+                {
+                    Appointment read = copy.AppointmentStorage.Appointments.Single(a => a.Subject == original.Subject);
+                    RecurrencePattern p = original.GetRecurrencePattern(), q = read.GetRecurrencePattern();
+                    Assert.Equal(new object[] { p.RecurrenceType, p.DayOfWeekMask, p.Interval, p.Occurrences, p.PatternEndDate.Date },
+                        new object[] { q.RecurrenceType, q.DayOfWeekMask, q.Interval, q.Occurrences, q.PatternEndDate.Date });
+                    Assert.Equal(apps.GetOccurrences(original, Monday, Monday.AddMonths(2)).Select(a => a.Start),
+                        copy.AppointmentStorage.Appointments.GetOccurrences(read, Monday, Monday.AddMonths(2)).Select(a => a.Start));
+                }
+            }
+            finally
+            {
+                File.Delete(path);
             }
         }
     }

@@ -179,6 +179,8 @@ namespace C1.C1Schedule
 			sw.WriteLine(@"DTSTART:" + GetUTCDTString(app.Start));
 			sw.WriteLine(@"DTEND:" + GetUTCDTString(app.End));
 			sw.WriteLine(@"SEQUENCE:0");
+			if (app.IsRecurring)
+				WriteReccurrence(sw, app.GetRecurrencePattern());
 			if (!string.IsNullOrEmpty(app.Body))
 				sw.WriteLine(@"DESCRIPTION:" + EscapeString(app.Body));
 			if (!string.IsNullOrEmpty(app.Subject))
@@ -304,9 +306,10 @@ namespace C1.C1Schedule
 				if (pat.Occurrences > 0)
 					str += @";COUNT=" + pat.Occurrences;
 				else
-					str += @";UNTIL=/" + GetUTCDTString(pat.PatternEndDate);
+					str += @";UNTIL=" + GetUTCDTString(pat.PatternEndDate);
 			}
 			str += @";INTERVAL=" + pat.Interval;
+			sw.WriteLine(str);
 		}
 		private string GetDurationString(TimeSpan value)
 		{
@@ -434,6 +437,7 @@ namespace C1.C1Schedule
 			appointment.ParentCollection = _storage.AppointmentStorage.Appointments;
 			DateTime start = appointment.Start;
 			DateTime end = appointment.End;
+			string rule = null;
 
 			while (true)
 			{
@@ -539,6 +543,9 @@ namespace C1.C1Schedule
 							appointment.Resources.Add(resource);
 						}
 						break;
+					case "RRULE":
+						rule = param[1];
+						break;
 					case "LOCATION":
 						if(param.Length == 2)
 							appointment.Location = param[1];
@@ -595,9 +602,46 @@ namespace C1.C1Schedule
 							if (appointment.Start.TimeOfDay.TotalMinutes == 0 &&
 								appointment.End.Subtract(appointment.Start).Equals(TimeSpan.FromDays(1)))
 								appointment.AllDayEvent = true;
+							if (rule != null)
+								ReadReccurrence(appointment.GetRecurrencePattern(), rule);
 							_appointments.Add(appointment);
 							return;
 						}
+						break;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Reads back the rule parts that WriteReccurrence writes, in the same order: FREQ,
+		/// BYDAY, COUNT or UNTIL, INTERVAL.
+		/// </summary>
+		private void ReadReccurrence(RecurrencePattern pat, string rule)
+		{
+			List<string> days = new List<string>(new string[] { "SU", "MO", "TU", "WE", "TH", "FR", "SA" });
+			foreach (string part in rule.Split(';'))
+			{
+				string[] pair = part.Split('=');
+				switch (pair[0].ToUpper())
+				{
+					case "FREQ":
+						pat.RecurrenceType = pair[1] == "WEEKLY" ? RecurrenceTypeEnum.Weekly : pair[1] == "MONTHLY" ? RecurrenceTypeEnum.Monthly
+							: pair[1] == "YEARLY" ? RecurrenceTypeEnum.Yearly : RecurrenceTypeEnum.Daily;
+						break;
+					case "BYDAY":
+						WeekDaysEnum mask = WeekDaysEnum.None;
+						foreach (string day in pair[1].Split(','))
+							mask |= (WeekDaysEnum)(1 << days.IndexOf(day));
+						pat.DayOfWeekMask = mask;
+						break;
+					case "COUNT":
+						pat.Occurrences = int.Parse(pair[1]);
+						break;
+					case "UNTIL":
+						pat.PatternEndDate = ParseTime(pair[1]);
+						break;
+					case "INTERVAL":
+						pat.Interval = int.Parse(pair[1]);
 						break;
 				}
 			}
