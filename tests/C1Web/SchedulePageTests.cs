@@ -182,5 +182,18 @@ namespace C1WebTests
             Assert.Matches("type_id=\"first_half_cell\" date_val=\"[0-9,]+,9,0\" [^>]*background-color:#336699", after);
             Assert.Matches("FileSchedule_navigationbar_tbl[^>]*background-color:#000c3f", after);
         }
+
+        [Fact]
+        public void ColorSchemeStaysOnLaterPostBacks()
+        {
+            string html = PostBack(site.Get(Page), "FileSchedule", "{\"type_name\":\"ScheduleConfig\",\"ColorScheme\":\"#336699\",\"ViewType\":\"DayView\"}");
+            foreach (string view in new[] { "WeekView", "MonthView" })
+            {
+                html = PostBack(html, "FileSchedule", "{\"type_name\":\"ScheduleConfig\",\"ViewType\":\"" + view + "\"}");
+                Assert.Matches("type_id=\"day_cell\" [^>]*background-color:#336699", html.Substring(html.IndexOf("FileSchedule_data_table")));
+                html = PostBack(html, "FileSchedule", "{\"type_name\":\"ScheduleConfig\"}");
+                Assert.Matches("type_id=\"day_cell\" [^>]*background-color:#336699", html.Substring(html.IndexOf("FileSchedule_data_table")));
+            }
+        }
     }
 }

@@ -53,6 +53,17 @@ namespace C1.Web.C1Schedule.Common.Styles
 		private MonthHeaderDayNameStyle _MonthHeaderDayName;
 		#endregion
 
+		/// <summary>
+		/// A style created after tracking has begun starts tracking at once, so its changes are
+		/// saved.
+		/// </summary>
+		private T Tracked<T>(T style) where T : Style
+		{
+			if (isTrackingViewState)
+				((IStateManager)style).TrackViewState();
+			return style;
+		}
+
 		#region ** properties
 
 		/// <summary>
@@ -76,7 +87,7 @@ namespace C1.Web.C1Schedule.Common.Styles
 			{
 				if (_DayStyle == null)
 				{
-					_DayStyle = new C1TableItemStyleHiddenWidthAndHeight(parentSchedule);
+					_DayStyle = Tracked(new C1TableItemStyleHiddenWidthAndHeight(parentSchedule));
 				}
 				return _DayStyle;
 			}
@@ -100,7 +111,7 @@ namespace C1.Web.C1Schedule.Common.Styles
 			{
 				if (_DayInactiveStyle == null)
 				{
-					_DayInactiveStyle = new C1TableItemStyleHiddenWidthAndHeight(parentSchedule);
+					_DayInactiveStyle = Tracked(new C1TableItemStyleHiddenWidthAndHeight(parentSchedule));
 				}
 				return _DayInactiveStyle;
 			}
@@ -123,7 +134,7 @@ namespace C1.Web.C1Schedule.Common.Styles
 			{
 				if (_MonthDayName == null)
 				{
-					_MonthDayName = new MonthDayNameStyle(parentSchedule);
+					_MonthDayName = Tracked(new MonthDayNameStyle(parentSchedule));
 				}
 				return _MonthDayName;
 			}
@@ -146,7 +157,7 @@ namespace C1.Web.C1Schedule.Common.Styles
 			{
 				if (_MonthDayNameToday == null)
 				{
-					_MonthDayNameToday = new MonthDayNameStyle(parentSchedule);
+					_MonthDayNameToday = Tracked(new MonthDayNameStyle(parentSchedule));
 				}
 				return _MonthDayNameToday;
 			}
@@ -169,7 +180,7 @@ namespace C1.Web.C1Schedule.Common.Styles
 			{
 				if (_MonthDayNameInactive == null)
 				{
-					_MonthDayNameInactive = new MonthDayNameStyle(parentSchedule);
+					_MonthDayNameInactive = Tracked(new MonthDayNameStyle(parentSchedule));
 				}
 				return _MonthDayNameInactive;
 			}
@@ -193,7 +204,7 @@ namespace C1.Web.C1Schedule.Common.Styles
 			{
 				if (_WeekDayName == null)
 				{
-					_WeekDayName = new WeekDayNameStyle(parentSchedule);
+					_WeekDayName = Tracked(new WeekDayNameStyle(parentSchedule));
 				}
 				return _WeekDayName;
 			}
@@ -216,7 +227,7 @@ namespace C1.Web.C1Schedule.Common.Styles
 			{
 				if (_WeekDayNameToday == null)
 				{
-					_WeekDayNameToday = new WeekDayNameStyle(parentSchedule);
+					_WeekDayNameToday = Tracked(new WeekDayNameStyle(parentSchedule));
 				}
 				return _WeekDayNameToday;
 			}
@@ -239,7 +250,7 @@ namespace C1.Web.C1Schedule.Common.Styles
 			{
 				if (_WeekDayNameInactive == null)
 				{
-					_WeekDayNameInactive = new WeekDayNameStyle(parentSchedule);
+					_WeekDayNameInactive = Tracked(new WeekDayNameStyle(parentSchedule));
 				}
 				return _WeekDayNameInactive;
 			}
@@ -263,7 +274,7 @@ namespace C1.Web.C1Schedule.Common.Styles
 			{
 				if (_MonthHeaderDayName == null)
 				{
-					_MonthHeaderDayName = new MonthHeaderDayNameStyle(this.parentSchedule);
+					_MonthHeaderDayName = Tracked(new MonthHeaderDayNameStyle(this.parentSchedule));
 				}
 				return _MonthHeaderDayName;
 			}
