@@ -69,34 +69,21 @@ namespace C1Tests
         }
 
         [Theory]
-        [InlineData(1)]   // the 2nd Tuesday of March 2027 is after the start
-        [InlineData(15)]  // it is before the start: the first is in April
-        public void CountedNthMonthlyPatternKeepsItsCount(int day)
+        [InlineData(RecurrenceTypeEnum.MonthlyNth, WeekOfMonthEnum.Second, WeekDaysEnum.Tuesday, 1, 3)]  // the 2nd Tuesday of March 2027 is after the start
+        [InlineData(RecurrenceTypeEnum.MonthlyNth, WeekOfMonthEnum.Second, WeekDaysEnum.Tuesday, 15, 3)] // it is before: the first is in April
+        [InlineData(RecurrenceTypeEnum.YearlyNth, WeekOfMonthEnum.Last, WeekDaysEnum.Friday, 1, 2)]     // the last Friday of March 2027, the 26th, is after
+        [InlineData(RecurrenceTypeEnum.YearlyNth, WeekOfMonthEnum.Last, WeekDaysEnum.Friday, 29, 2)]    // it is before: the first is in 2028
+        public void CountedNthPatternKeepsItsCount(RecurrenceTypeEnum type, WeekOfMonthEnum instance, WeekDaysEnum weekday, int day, int count)
         {
             DateTime start = new DateTime(2027, 3, day);
-            Appointment app = Apps.Add(start.AddHours(8), TimeSpan.FromMinutes(30), "2nd Tuesday");
+            Appointment app = Apps.Add(start.AddHours(8), TimeSpan.FromMinutes(30), type + " " + instance + " " + weekday);
             RecurrencePattern p = app.GetRecurrencePattern();
-            p.RecurrenceType = RecurrenceTypeEnum.MonthlyNth;
-            p.Instance = WeekOfMonthEnum.Second;
-            p.DayOfWeekMask = WeekDaysEnum.Tuesday;
-            p.Occurrences = 3;
-            Assert.Equal(3, Apps.GetOccurrences(app, start, start.AddMonths(6)).Count());
-        }
-
-        [Theory]
-        [InlineData(1)]   // the last Friday of March 2027, the 26th, is after the start
-        [InlineData(29)]  // it is before the start: the first is in 2028
-        public void CountedNthYearlyPatternKeepsItsCount(int day)
-        {
-            DateTime start = new DateTime(2027, 3, day);
-            Appointment app = Apps.Add(start.AddHours(8), TimeSpan.FromMinutes(30), "Last Friday of March");
-            RecurrencePattern p = app.GetRecurrencePattern();
-            p.RecurrenceType = RecurrenceTypeEnum.YearlyNth;
-            p.Instance = WeekOfMonthEnum.Last;
-            p.DayOfWeekMask = WeekDaysEnum.Friday;
+            p.RecurrenceType = type;
+            p.Instance = instance;
+            p.DayOfWeekMask = weekday;
             p.MonthOfYear = 3;
-            p.Occurrences = 2;
-            Assert.Equal(2, Apps.GetOccurrences(app, start, start.AddYears(4)).Count());
+            p.Occurrences = count;
+            Assert.Equal(count, Apps.GetOccurrences(app, start, start.AddYears(4)).Count());
         }
 
         [Fact]
