@@ -15,10 +15,13 @@ namespace C1.C1Schedule
 		internal void OnAppointmentRecurrenceStateChanged(object sender, AppointmentEventArgs e)
 		{
 			// Becoming recurring: the single entry is taken off the days and replaced by every
-			// occurrence in the displayed range.
+			// occurrence in the displayed range. A reminder it got while single leaves too, since
+			// reminders of recurring appointments are not kept.
 			if (e.Appointment.IsRecurring)
 			{
 				this._days.RemoveAppointment(e.Appointment);
+				if (e.Appointment.Reminder != null)
+					_reminders.Remove(e.Appointment.Reminder);
 
 				AppointmentList occs = GetOccurrences(e.Appointment,
 					CalendarInfo.FirstDate.Date, CalendarInfo.LastDate.Date);
@@ -124,12 +127,9 @@ namespace C1.C1Schedule
 		internal void OnAppointmentChanged(object sender, AppointmentEventArgs e)
 		{
 			// Occurrences are rebuilt from scratch because a pattern edit can move, add or drop
-			// any of them. Their reminders leave with them, and so does a reminder the master got
-			// while it was single, since reminders of recurring appointments are not kept.
+			// any of them. Their reminders leave with them.
 			if (e.Appointment.IsRecurring)
 			{
-				if (e.Appointment.Reminder != null)
-					_reminders.Remove(e.Appointment.Reminder);
 				foreach (Day day in this._days)
 				{
 					for (int i = day.Appointments.Count - 1; i >= 0; i--)
