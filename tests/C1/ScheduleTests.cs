@@ -178,6 +178,7 @@ namespace C1Tests
             weekly.Occurrences = 5;
             RecurrencePattern daily = Recurring(apps, "Daily", RecurrenceTypeEnum.Daily).GetRecurrencePattern();
             daily.PatternEndDate = Monday.AddDays(9);
+            Recurring(apps, "No days", RecurrenceTypeEnum.Weekly).GetRecurrencePattern().DayOfWeekMask = WeekDaysEnum.None;
             string path = Path.GetTempFileName();
             try
             {

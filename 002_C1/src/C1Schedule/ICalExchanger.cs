@@ -629,9 +629,11 @@ namespace C1.C1Schedule
 							: pair[1] == "YEARLY" ? RecurrenceTypeEnum.Yearly : RecurrenceTypeEnum.Daily;
 						break;
 					case "BYDAY":
+						// A pattern without days is written as ";BYDAY" with no value.
 						WeekDaysEnum mask = WeekDaysEnum.None;
-						foreach (string day in pair[1].Split(','))
-							mask |= (WeekDaysEnum)(1 << days.IndexOf(day));
+						if (pair.Length > 1)
+							foreach (string day in pair[1].Split(','))
+								mask |= (WeekDaysEnum)(1 << days.IndexOf(day));
 						pat.DayOfWeekMask = mask;
 						break;
 					case "COUNT":
