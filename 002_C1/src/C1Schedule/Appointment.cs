@@ -540,6 +540,8 @@ namespace C1.C1Schedule
 						this._reminder = null;
 					}
 				}
+				else
+					this._reminder = null;
 				this.OnPropertyChanged("ReminderSet");
 				base.OnPropertyChanged("Reminder");
 			}
@@ -734,7 +736,7 @@ namespace C1.C1Schedule
 			{
 				// Reading Resources inside the condition forces the lazy build before the
 				// comparison.
-				if (Resources == null && value != null || !Resources.Equals(value))
+				if (Resources == null ? value != null : !Resources.Equals(value))
 				{
 					_resourceIndices = null;
 					_resourceIds = null;
@@ -766,7 +768,7 @@ namespace C1.C1Schedule
 			}
 			internal set
 			{
-				if (Links == null && value != null || !Links.Equals(value))
+				if (Links == null ? value != null : !Links.Equals(value))
 				{
 					_linkIndices = null;
 					_linkIds = null;
@@ -836,7 +838,7 @@ namespace C1.C1Schedule
 			}
 			internal set
 			{
-				if (Categories == null && value != null || !Categories.Equals(value))
+				if (Categories == null ? value != null : !Categories.Equals(value))
 				{
 					_categoryIndices = null;
 					_categoryIds = null;
@@ -948,6 +950,8 @@ namespace C1.C1Schedule
 					}
 				}
 			}
+			else if (_reminderRemoved)
+				_reminder = null;
 			// The recurrence state notification is deferred during an edit and raised once here,
 			// and only when the appointment itself is in the collection.
 			if (_recStateChanged)
@@ -1603,13 +1607,21 @@ namespace C1.C1Schedule
 				_labelId = _label.Id;
 				_labelIndex = _label.Index;
 			}
-			_categoryIds = GetGuids(_categories);
-			_resourceIds = GetGuids(_resources);
-			_linkIds = GetGuids(_links);
-
-			_categoryIndices = GetIndices(_categories);
-			_resourceIndices = GetIndices(_resources);
-			_linkIndices = GetIndices(_links);
+			if (_categories != null || _categoryIds == null)
+			{
+				_categoryIds = GetGuids(_categories);
+				_categoryIndices = GetIndices(_categories);
+			}
+			if (_resources != null || _resourceIds == null)
+			{
+				_resourceIds = GetGuids(_resources);
+				_resourceIndices = GetIndices(_resources);
+			}
+			if (_links != null || _linkIds == null)
+			{
+				_linkIds = GetGuids(_links);
+				_linkIndices = GetIndices(_links);
+			}
 		}
 
 		internal static Guid[] GetGuids<T>(BaseList<T> list) where T : BasePersistableObject
