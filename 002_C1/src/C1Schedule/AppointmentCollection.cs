@@ -462,11 +462,11 @@ namespace C1.C1Schedule
 		public AppointmentList GetConflicts(Appointment appointment)
 		{
 			AppointmentList list = new AppointmentList(this);
-			// The appointment itself is in Items, so it is listed as its own conflict whenever its
-			// duration is non-zero.
+			// The appointment itself is in Items, so it is skipped rather than listed as its own
+			// conflict.
 			foreach (Appointment appoint in this.Items)
 			{
-				if (IsConflict(appoint, appointment))
+				if (appoint != appointment && IsConflict(appoint, appointment))
 					list.Add(appoint);
 			}
 			return list;
@@ -490,10 +490,16 @@ namespace C1.C1Schedule
 		/// </summary>
 		protected override void ClearItems()
 		{
-			// Removing one at a time lets each deletion be cancelled; a cancelled item stays at
-			// index 0, so this loop never ends if a listener cancels.
-			while (this.Items.Count > 0)
-				this.RemoveItem(0);
+			// Removing one at a time lets each deletion be cancelled; a cancelled item stays in
+			// place and is stepped over.
+			int i = 0;
+			while (this.Items.Count > i)
+			{
+				int count = this.Items.Count;
+				this.RemoveItem(i);
+				if (this.Items.Count == count)
+					i++;
+			}
 		}
 
 		/// <summary>
