@@ -62,7 +62,33 @@ namespace C1.C1Schedule
 
                 type = Type.GetType(String.Format("{0}, {1}", typeName, assemblyName));
 
+                if (type == null || !IsAllowed(type))
+                {
+                    throw new System.Runtime.Serialization.SerializationException("Unexpected type in schedule data: " + typeName);
+                }
+
                 return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray)
+                    return IsAllowed(type.GetElementType());
+                if (type.IsGenericType)
+                {
+                    foreach (Type arg in type.GetGenericArguments())
+                        if (!IsAllowed(arg))
+                            return false;
+                    type = type.GetGenericTypeDefinition();
+                }
+                if (type.Assembly == Assembly.GetExecutingAssembly())
+                    return true;
+                if (typeof(Delegate).IsAssignableFrom(type))
+                    return false;
+                if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(object))
+                    return true;
+                return (type.IsValueType && (type.Namespace == "System" || type.Namespace == "System.Drawing"))
+                    || (type.IsGenericType && type.Namespace == "System.Collections.Generic");
             }
         }
         #endregion
