@@ -1358,6 +1358,7 @@ namespace C1.C1Schedule
                 itemType = dataSource.GetType();
 
                 ds = CreateBindingList(itemType);
+                ds.Add(dataSource);
             }
 
             _degradedSource = degradedSource;
