@@ -79,10 +79,10 @@ namespace C1.C1Schedule
 			_timeScale = TimeSpan.FromMinutes(30.0);
 			
 			_workDays = new WorkDays(this);
-			// The first default working day is the day after WeekStart, wrapping Saturday to
-			// Sunday. A culture starting on Sunday yields Monday through Friday; one starting on
-			// Monday yields Tuesday through Saturday.
-			_workDays.Add(WeekStart == DayOfWeek.Saturday ? DayOfWeek.Sunday : WeekStart + 1);
+			// The first default working day is WeekStart itself when it is Monday, otherwise the
+			// day after WeekStart, wrapping Saturday to Sunday. A culture starting on Sunday or
+			// Monday yields Monday through Friday.
+			_workDays.Add(WeekStart == DayOfWeek.Monday ? DayOfWeek.Monday : (WeekStart == DayOfWeek.Saturday ? DayOfWeek.Sunday : WeekStart + 1));
 			// Each pass appends the successor of the day just added, so indexes 0 to 3 produce
 			// items 1 to 4, giving five consecutive days.
 			for (int i = 0; i < 4; i++)
