@@ -239,6 +239,7 @@ namespace C1.C1Schedule
 			// text comes back as a newline on import.
 			string res = str.Replace(",", "\\,");
 			res = res.Replace(";", "\\;");
+			res = res.Replace("\r\n", "\n");
 			res = res.Replace("\n", "\\n");
 			return res;
 		}
@@ -254,10 +255,9 @@ namespace C1.C1Schedule
 				sw.WriteLine(@"ACTION:DISPLAY");
 				sw.WriteLine(@"DESCRIPTION:" + app.Subject);
 			}
-			// The reminder lead time is written as a duration. For example, 1 day 2 hours 30
-			// minutes gives P1DT2H30M0S. A negative span is prefixed with "-" and written as its
-			// absolute value.
-			sw.WriteLine(@"TRIGGER:" + GetDurationString(app.ReminderTimeBeforeStart));
+			// The reminder lead time is written as a negative duration, since the alarm comes before
+			// the start. For example, 1 day 2 hours 30 minutes gives -P1DT2H30M0S.
+			sw.WriteLine(@"TRIGGER:" + GetDurationString(app.ReminderTimeBeforeStart.Negate()));
 			sw.WriteLine(@"END:VALARM");
 		}
 		private void WriteReccurrence(StreamWriter sw, RecurrencePattern pat)
@@ -337,7 +337,7 @@ namespace C1.C1Schedule
 		}
 		private string GetDTString(DateTime date)
 		{
-			return date.ToString("yyyyMMdd") + "T" + date.ToString("HHmmss");
+			return date.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + "T" + date.ToString("HHmmss", CultureInfo.InvariantCulture);
 		}
 		private string GetTZOffset(TimeSpan value)
 		{
@@ -455,7 +455,7 @@ namespace C1.C1Schedule
 				// parameter text instead of the value.
 				if (line.IndexOf(';') > 0 && line.IndexOf(';') < line.IndexOf(':'))
 				{
-					param = line.Split(new char[] { ':', ';' }, 3);
+					param = new string[] { line.Substring(0, line.IndexOf(';')), line.Substring(line.IndexOf(';') + 1, line.IndexOf(':') - line.IndexOf(';') - 1), line.Substring(line.IndexOf(':') + 1) };
 					if (param.Length < 2)
 						throw new ApplicationException("It is not valid VCALENDAR information");
 				}
