@@ -64,13 +64,21 @@ namespace C1.C1Schedule
         {
             IList newItems = changedItems;
             IList oldItems = changedItems;
+            int newIndex = startingIndex;
+            int oldIndex = startingIndex;
 
             if (action == NotifyCollectionChangedAction.Add)
+            {
                 oldItems = null;
+                oldIndex = -1;
+            }
             else if (action == NotifyCollectionChangedAction.Remove)
+            {
                 newItems = null;
+                newIndex = -1;
+            }
 
-            Initialize(action, newItems, oldItems, -1, -1);
+            Initialize(action, newItems, oldItems, newIndex, oldIndex);
         }
 
         /// <summary>
