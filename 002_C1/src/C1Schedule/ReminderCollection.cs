@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Threading;
+using System.Runtime.Serialization;
 
 namespace C1.C1Schedule
 {
@@ -12,7 +13,7 @@ namespace C1.C1Schedule
 	{
 		/// <summary>
 		/// Marked NonSerialized because a callback delegate and a wait handle cannot be serialized;
-		/// after deserialization both are null, since the constructor does not run.
+		/// since the constructor does not run on deserialization, both are recreated afterwards.
 		/// </summary>
 		[NonSerialized]
 		private WaitOrTimerCallback _callBack;
@@ -24,6 +25,13 @@ namespace C1.C1Schedule
 		/// registered wait ends by timeout, and WaitProc then raises ReminderFire.
 		/// </summary>
 		internal ReminderCollection()
+		{
+			_callBack = new WaitOrTimerCallback(WaitProc);
+			_ev = new AutoResetEvent(false);
+		}
+
+		[OnDeserialized]
+		private void OnDeserializedRestore(StreamingContext context)
 		{
 			_callBack = new WaitOrTimerCallback(WaitProc);
 			_ev = new AutoResetEvent(false);
@@ -233,7 +241,12 @@ namespace C1.C1Schedule
 			// even when a recurring item is then not stored.
 			OnReminderChange(this, new ReminderEventArgs(item));
 			if (!item.ParentAppointment.IsRecurring)
+			{
+				Reminder old = Items[index];
+				if (old != item && old.Handle != null)
+					old.Handle.Unregister(null);
 				base.SetItem(index, item);
+			}
 		}
 
 		internal void UpdateAll()
