@@ -1054,6 +1054,11 @@ namespace C1.Web.C1Input.C1Common
 					return false;
 				}
 
+				if (aValue is bool)
+				{
+					return ((bool) aValue == true);
+				}
+
 				if (aValue is System.Drawing.Color)
 				{
 					return ((Color) aValue == Color.Empty);
