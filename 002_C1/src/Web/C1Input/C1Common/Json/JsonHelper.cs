@@ -75,9 +75,9 @@ namespace C1.Web.C1Input.C1Common.Json
                     {
                         builder.Append(",");
                     }
-                    builder.Append("\"" + props[i].Name + "\":" + QuoteValueToJson(
+                    builder.Append("\"" + props[i].Name + "\":" + (val == null ? "null" : QuoteValueToJson(
                         val,
-                        props[i].Name, props[i]));
+                        props[i].Name, props[i])));
                 }
             }
             builder.Append("}");
@@ -101,8 +101,8 @@ namespace C1.Web.C1Input.C1Common.Json
                 if (ea != null && ea.EditorTypeName.IndexOf("ImageUrlEditor") != -1)
                     isImageUrl = true;
             }
-            // Null yields an empty string, not the JSON literal null, so a member becomes "Name":
-            // with nothing after the colon.
+            // Null yields an empty string, not the JSON literal null; members with a null value
+            // are written as null by the caller.
             if (oVal == null)
                 return "";
             if (oVal is DateTime)
@@ -247,15 +247,15 @@ namespace C1.Web.C1Input.C1Common.Json
                     {
                         if (i > 0)
                             s += ",";
-                        // Elements are wrapped in quotes without escaping, so quotes or
-                        // backslashes inside them pass through unchanged.
-                        s += "\"" + l[i] + "\"";
+                        // Elements are wrapped in quotes and escaped, so quotes or
+                        // backslashes inside them stay valid JSON.
+                        s += "\"" + System.Web.HttpUtility.JavaScriptStringEncode(l[i]) + "\"";
                     }
                     s += "]";
                     return s;
                 }
                 else
-                    return "\"" + oVal.ToString() + "\"";
+                    return "\"" + System.Web.HttpUtility.JavaScriptStringEncode(oVal.ToString()) + "\"";
             }
         }
 
