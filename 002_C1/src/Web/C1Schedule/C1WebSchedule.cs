@@ -350,16 +350,31 @@ namespace C1.Web.C1Schedule
 		/// <returns>A URL that can be used by the requester.</returns>
 		public string ResolveClientUrl(string url)
 		{
-			if ((C1WebSchedule._ASP_PAGE != null) && (this.Page == null))
+			if (this.Page == null)
 			{
-				this.Page = C1WebSchedule._ASP_PAGE;
+				System.Web.HttpContext ctx = System.Web.HttpContext.Current;
+				if (ctx != null)
+				{
+					System.Web.UI.Page requestPage = ctx.Handler as System.Web.UI.Page;
+					if (requestPage != null)
+					{
+						this.Page = requestPage;
+					}
+				}
+				else if (this.IsDesignMode && (C1WebSchedule._ASP_PAGE != null))
+				{
+					this.Page = C1WebSchedule._ASP_PAGE;
+				}
 			}
 			if (url.StartsWith("res:"))
 			{
 				if (this.Page == null) return "";
 				String s_res_item = url.Remove(0, 4);
 				string sClientResUrl = this.Page.ClientScript.GetWebResourceUrl(typeof(C1WebSchedule), C1.Web.C1Schedule.Common.Internal.ResourcesWorker.GetClientResourceFullName(s_res_item));
-				_ASP_PAGE = this.Page;
+				if (this.IsDesignMode)
+				{
+					_ASP_PAGE = this.Page;
+				}
 				return sClientResUrl;
 			}
 			else return base.ResolveClientUrl(url);
