@@ -130,10 +130,11 @@ namespace C1.Web.C1Schedule.Render
 
         internal static DateTime getDateFromUnixMilliseconds(double ms)
         {
-            TimeSpan utcOffset = System.TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now);
             Int64 ticks = ((Int64)ms) * 10000L;
             DateTime startDate = new DateTime(1970, 1, 1);
             TimeSpan timeSpan = new TimeSpan(ticks);
+            DateTime utcDate = new DateTime(startDate.Add(timeSpan).Ticks, DateTimeKind.Utc);
+            TimeSpan utcOffset = System.TimeZone.CurrentTimeZone.ToLocalTime(utcDate) - utcDate;
             DateTime date = startDate.Add(timeSpan.Add(utcOffset));
             return date;
         }
