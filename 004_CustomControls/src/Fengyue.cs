@@ -56,13 +56,14 @@ namespace CustomControls
 			s=s.Remove(0,order_start+8);
 			int order_start_dh=s.IndexOf(",");
 			int order_start_point=s.IndexOf(".");
-			if(order_start_point!=-1) s=s.Remove(0,order_start_point+1);
+			if(order_start_point!=-1 && (order_start_dh==-1 || order_start_point<order_start_dh)) s=s.Remove(0,order_start_point+1);
 			do
 			{
 				order_start_dh=s.IndexOf(",");
 				if(order_start_dh==-1) break;
-				order_start_point=s.IndexOf(".");
+				order_start_point=s.IndexOf(".",order_start_dh);
 				if(order_start_point==-1) break;
+				if(s.IndexOf(",",order_start_dh+1)!=-1 && order_start_point>s.IndexOf(",",order_start_dh+1)) order_start_point=order_start_dh;
 				s=s.Remove(order_start_dh+1,order_start_point-order_start_dh);
 				s=s.Remove(order_start_dh,1);
 				s=s.Insert(order_start_dh,"#");
