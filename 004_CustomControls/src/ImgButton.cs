@@ -35,6 +35,7 @@ namespace CustomControls
 			{
 				EnsureChildControls();
 				_CommandName=value;
+				this.InnerImageButton.CommandName=value;
 			}
 		}
 		public string CssClass
@@ -150,7 +151,7 @@ namespace CustomControls
 		protected override void CreateChildControls()
 		{
 			this.InnerImageButton=new ImageButton();
-			// CommandName is copied once at creation, so setting it afterwards does not reach the
+			// CommandName is copied at creation; the property setter also copies later values to the
 			// inner button.
 			this.InnerImageButton.CommandName=_CommandName;
 			this.Controls.Add(this.InnerImageButton);
