@@ -47,6 +47,9 @@ namespace CustomControls
             if (Commandtime != null)
                 myCommand.CommandTimeout = int.Parse(Commandtime);
             myCommand.CommandType = CommandType.StoredProcedure;
+            if (sqlParams != null)
+                foreach (SqlParameter p in sqlParams)
+                    myCommand.Parameters.Add(((ICloneable)p).Clone());
              myConnection.Open();
             SqlDataReader myReader = myCommand.ExecuteReader(); 
             //获取页次
