@@ -2298,7 +2298,7 @@ namespace C1.Web.C1Schedule
 			}
 			catch (Exception error)
 			{
-				string aJSONResStrEx = "{\"type_name\":\"error\",\"message\":\"" + error.Message + "\"}";
+				string aJSONResStrEx = "{\"type_name\":\"error\",\"message\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(error.Message) + "\"}";
 				resText = C1.Web.C1Schedule.Render.C1ScheduleDataToWebHelper.UrlFullEncode(aJSONResStrEx);
 			}
 			return resText;
@@ -2349,8 +2349,8 @@ namespace C1.Web.C1Schedule
 			cs += ",\"ShowStatusBar\":" + this.ShowStatusBar.ToString().ToLower();
 			cs += ",\"ShowWorkTimeOnly\":" + this.ShowWorkTimeOnly.ToString().ToLower();
 			cs += ",\"ShowReminderForm\":" + this.ShowReminderForm.ToString().ToLower();
-			cs += ",\"TitleText\":\"" + this.TitleText + "\"";
-			cs += ",\"AppointmentText\":\"" + this.AppointmentText + "\"";
+			cs += ",\"TitleText\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(this.TitleText) + "\"";
+			cs += ",\"AppointmentText\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(this.AppointmentText) + "\"";
 			cs += ",\"ShowAppointmentToolTip\":" + this.ShowAppointmentToolTip.ToString().ToLower();
 			cs += ",\"ViewType\":\"" + this.ViewType.ToString() + "\"";
 			cs += ",\"Visible\":" + this.Visible.ToString().ToLower();
