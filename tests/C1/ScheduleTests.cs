@@ -48,6 +48,7 @@ namespace C1Tests
 
             AppointmentList conflicts = plain.Conflicts;
             Assert.Contains(overlap, conflicts);
+            Assert.DoesNotContain(plain, conflicts);
             Assert.DoesNotContain(after, conflicts);
         }
 
@@ -132,7 +133,9 @@ namespace C1Tests
             C1ScheduleStorage storage = new C1ScheduleStorage();
             Appointment weekly = Recurring(storage.AppointmentStorage.Appointments, "Team & plans", RecurrenceTypeEnum.Weekly);
             weekly.GetRecurrencePattern().DayOfWeekMask = WeekDaysEnum.Monday | WeekDaysEnum.Friday;
-            storage.AppointmentStorage.Appointments.Add(Monday.AddDays(1).AddHours(14), TimeSpan.FromHours(2), "Review");
+            Appointment review = storage.AppointmentStorage.Appointments.Add(Monday.AddDays(1).AddHours(14), TimeSpan.FromHours(2), "Review");
+            review.Body = "Agenda\r\nMinutes";
+            review.ReminderSet = true;
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
             try
@@ -148,6 +151,7 @@ namespace C1Tests
                 storage.Export(ics, FileFormatEnum.iCal);
                 text = File.ReadAllText(ics);
                 Assert.Contains("SUMMARY:Review", text);
+                Assert.Contains("TRIGGER:-PT0H15M0S", text);
                 Assert.Contains("DTSTART:" + Monday.AddDays(1).AddHours(14).ToUniversalTime().ToString("yyyyMMdd'T'HHmmss") + "Z", text);
 
                 foreach (FileFormatEnum format in new[] { FileFormatEnum.XML, FileFormatEnum.Binary, FileFormatEnum.iCal })
