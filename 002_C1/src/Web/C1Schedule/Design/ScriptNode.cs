@@ -17,7 +17,7 @@ namespace C1.Web.C1Schedule.Design
 	/// This class abstracts the differences in representation between
 	/// imported scripts and inline scripts.
 	/// </remarks>
-	internal class ScriptNode
+	internal partial class ScriptNode
 	{
 		//
 		// INSTANCE FIELDS

@@ -6,7 +6,7 @@ namespace C1.Web.C1Schedule.Design
     /// <summary>
     /// ScriptNode component.
     /// </summary>
-    internal class ScriptNode
+    internal partial class ScriptNode
     {
         #region Constants
         private const string Delimiter = "function";
