@@ -70,9 +70,7 @@ namespace C1.Web.C1Schedule.Design
         {
             Siblings = parent;
             content = text;
-            depth = this.depth = depth;
-            this.lineNumber = lineNumber;
-            this.columnNumber = columnNumber;
+            this.depth = depth;
         }
         #endregion
 
