@@ -449,15 +449,14 @@ namespace C1.C1Schedule
 
 				String[] param;
 				// A ';' before the first ':' means the property has parameters (for example
-				// "DTSTART;TZID=x:20080101T090000"). It is split into at most three parts, and the
-				// value is then in param[2]. Values in this branch are not unescaped. Properties
-				// read from param[1] (CLASS, PRIORITY, STATUS, BEGIN, END) would receive the
-				// parameter text instead of the value.
+				// "DTSTART;TZID=x:20080101T090000"). It is split into name, parameters and value,
+				// and the value is then in param[2]. Values in this branch are not unescaped.
+				// Properties read from param[1] (CLASS, PRIORITY, STATUS, BEGIN, END) would receive
+				// the parameter text instead of the value.
 				if (line.IndexOf(';') > 0 && line.IndexOf(';') < line.IndexOf(':'))
 				{
-					param = new string[] { line.Substring(0, line.IndexOf(';')), line.Substring(line.IndexOf(';') + 1, line.IndexOf(':') - line.IndexOf(';') - 1), line.Substring(line.IndexOf(':') + 1) };
-					if (param.Length < 2)
-						throw new ApplicationException("It is not valid VCALENDAR information");
+					int semicolon = line.IndexOf(';'), colon = line.IndexOf(':');
+					param = new string[] { line.Substring(0, semicolon), line.Substring(semicolon + 1, colon - semicolon - 1), line.Substring(colon + 1) };
 				}
 				else
 				{

@@ -350,22 +350,10 @@ namespace C1.Web.C1Schedule
 		/// <returns>A URL that can be used by the requester.</returns>
 		public string ResolveClientUrl(string url)
 		{
+			// Outside a request (the designer) the page last seen there is used; within a request,
+			// the request's own page.
 			if (this.Page == null)
-			{
-				System.Web.HttpContext ctx = System.Web.HttpContext.Current;
-				if (ctx != null)
-				{
-					System.Web.UI.Page requestPage = ctx.Handler as System.Web.UI.Page;
-					if (requestPage != null)
-					{
-						this.Page = requestPage;
-					}
-				}
-				else if (this.IsDesignMode && (C1WebSchedule._ASP_PAGE != null))
-				{
-					this.Page = C1WebSchedule._ASP_PAGE;
-				}
-			}
+				this.Page = System.Web.HttpContext.Current != null ? System.Web.HttpContext.Current.Handler as System.Web.UI.Page : C1WebSchedule._ASP_PAGE;
 			if (url.StartsWith("res:"))
 			{
 				if (this.Page == null) return "";
