@@ -131,7 +131,7 @@ public partial class general_SystemManage_DeptUser_Edit : Global.BasePage
                     DataSet ds = CRM.BLL.Client.GetList(Public.EncodeRole("VQBzAGUAcgBfAEkAZAAgAD0A") + coun.UserID);
                     if (ds.Tables[0].Rows.Count > 0)
                     {
-                        ShowMsg(Public.EncodeRole("RQBYAEkAUwBUACEA"), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABVAHMAZQByAF8ATABpAHMAdAAuAGEAcwBwAHgAPwBpAGQAPQA=") + this.ViewState[Public.EncodeRole("bABpAGQA")].ToString() + Public.EncodeRole("JwApAA=="));
+                        ShowMsg(Public.EncodeRole("RQBYAEkAUwBUACEA"), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABVAHMAZQByAF8ATABpAHMAdAAuAGEAcwBwAHgAPwBpAGQAPQA=") + HttpUtility.JavaScriptStringEncode(this.ViewState[Public.EncodeRole("bABpAGQA")].ToString()) + Public.EncodeRole("JwApAA=="));
                         return;
                     }
                 }
@@ -140,11 +140,11 @@ public partial class general_SystemManage_DeptUser_Edit : Global.BasePage
             if (result > 0)
             {
 
-                ShowMsg(Public.EncodeRole("0olygvSOK1gQYp9SIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABVAHMAZQByAF8ATABpAHMAdAAuAGEAcwBwAHgAPwBpAGQAPQA=") + this.ViewState[Public.EncodeRole("bABpAGQA")].ToString() + Public.EncodeRole("JwApAA=="));
+                ShowMsg(Public.EncodeRole("0olygvSOK1gQYp9SIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABVAHMAZQByAF8ATABpAHMAdAAuAGEAcwBwAHgAPwBpAGQAPQA=") + HttpUtility.JavaScriptStringEncode(this.ViewState[Public.EncodeRole("bABpAGQA")].ToString()) + Public.EncodeRole("JwApAA=="));
             }
             else
             {
-                ShowMsg(Public.EncodeRole("xV2OVOKJcoIQUw9RIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABVAHMAZQByAF8ATABpAHMAdAAuAGEAcwBwAHgAPwBpAGQAPQA=") + this.ViewState[Public.EncodeRole("bABpAGQA")].ToString() + Public.EncodeRole("JwApAA=="));
+                ShowMsg(Public.EncodeRole("xV2OVOKJcoIQUw9RIQA="), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcARABlAHAAdABVAHMAZQByAF8ATABpAHMAdAAuAGEAcwBwAHgAPwBpAGQAPQA=") + HttpUtility.JavaScriptStringEncode(this.ViewState[Public.EncodeRole("bABpAGQA")].ToString()) + Public.EncodeRole("JwApAA=="));
             }
 
 
@@ -193,7 +193,7 @@ public partial class general_SystemManage_DeptUser_Edit : Global.BasePage
         DataSet ds1 = CRM.BLL.Org_Dept.GetList(Public.EncodeRole("VAByAGUAZQBUAHkAcABlAD0AJwDSiXKCJwAgAGEAbgBkACAAUABhAHIAZQBuAHQASQBEAD0A") + this.ddlParentDept.SelectedValue);
         if (ds1.Tables[0].Rows.Count == 0)
         {
-            ShowMsg(Public.EncodeRole("5YvokOiVC06hbAln0olygiEA"), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcA") + this.ViewState[Public.EncodeRole("bGlkZQ==")].ToString() + Public.EncodeRole("JwApAA=="));
+            ShowMsg(Public.EncodeRole("5YvokOiVC06hbAln0olygiEA"), Public.EncodeRole("bABvAGMAYQB0AGkAbwBuAC4AcgBlAHAAbABhAGMAZQAoACcA") + HttpUtility.JavaScriptStringEncode(this.ViewState[Public.EncodeRole("bGlkZQ==")].ToString()) + Public.EncodeRole("JwApAA=="));
         }
         else
         {

@@ -54,7 +54,7 @@ public class DeptPagesTests
     {
         var m = Regex.Match(html, "<script[^>]*>[^<]*\\('([^'<]+\\.aspx\\?[^'<]+)'\\)");
         Assert.True(m.Success, "no valid redirect script");
-        return site.Get(new Uri(new Uri(SiteFixture.Address + url), m.Groups[1].Value).PathAndQuery);
+        return site.Get(new Uri(new Uri(SiteFixture.Address + url), Regex.Unescape(m.Groups[1].Value)).PathAndQuery);
     }
 
     // --- DeptRole_Manage ---
@@ -202,8 +202,9 @@ public class DeptPagesTests
         html = site.Post(url, Fields(html, "__EVENTTARGET", "ddlParentDept", "ddlParentDept", deptB.ToString()));
         Assert.Contains("value=\"" + roleB + "\">RB" + tag + "<", html);
         Assert.DoesNotContain(">RA" + tag + "<", html);
-        // a department without roles is refused, and the message's script reloads the edit page
+        // a department without roles is refused, and the message's script reloads the edit page, its address kept whole
         int deptC = Dept("C" + tag, 0, DeptType);
+        url += "&from=O'Neil";
         html = site.Post(url, Fields(site.Get(url), "__EVENTTARGET", "ddlParentDept", "ddlParentDept", deptC.ToString()));
         Assert.Contains("value=\"e" + tag + "@mail\"", Follow(url, html));
     }
