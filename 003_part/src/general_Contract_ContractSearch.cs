@@ -53,10 +53,10 @@ public class general_Contract_ContractSearch : BasePage
     protected void Page_Load(object sender, EventArgs e)
     {
         this.ShowJs.InnerHtml = this.rightBtn();
-        this.ViewState[d.t("UwBvAHIAdABFAHgAcAByAGUAcwBzAGkAbwBuAA==")] = d.t("QwBsAF8AQwBvAG4AdAByAGEAYwB0AEkAZAA=");
-        this.ViewState[d.t("UwBvAHIAdABEAGkAcgBlAGMAdABpAG8AbgA=")] = d.t("RABlAHMAYwA=");
         if ((this.Page.IsPostBack != true))
         {
+            this.ViewState[d.t("UwBvAHIAdABFAHgAcAByAGUAcwBzAGkAbwBuAA==")] = d.t("QwBsAF8AQwBvAG4AdAByAGEAYwB0AEkAZAA=");
+            this.ViewState[d.t("UwBvAHIAdABEAGkAcgBlAGMAdABpAG8AbgA=")] = d.t("RABlAHMAYwA=");
             this.BindData();
             if ((this.contractTable.Rows.Count > 0))
             {

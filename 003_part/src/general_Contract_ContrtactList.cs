@@ -41,10 +41,10 @@ public class general_Contract_ContrtactList : BasePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        this.ViewState[d.t("UwBvAHIAdABFAHgAcAByAGUAcwBzAGkAbwBuAA==")] = d.t("QwBsAF8AQwBvAG4AdAByAGEAYwB0AEkAZAA=");
-        this.ViewState[d.t("UwBvAHIAdABEAGkAcgBlAGMAdABpAG8AbgA=")] = d.t("RABlAHMAYwA=");
         if ((this.Page.IsPostBack != true))
         {
+            this.ViewState[d.t("UwBvAHIAdABFAHgAcAByAGUAcwBzAGkAbwBuAA==")] = d.t("QwBsAF8AQwBvAG4AdAByAGEAYwB0AEkAZAA=");
+            this.ViewState[d.t("UwBvAHIAdABEAGkAcgBlAGMAdABpAG8AbgA=")] = d.t("RABlAHMAYwA=");
             this.ShowJs.InnerHtml = this.rightBtn();
             this.BindData();
         }
@@ -53,7 +53,7 @@ public class general_Contract_ContrtactList : BasePage
     private void BindData()
     {
         string userFilter = (d.t("YwBhAHMAdAAoAFUAcwBlAHIAXwBJAGQAIABhAHMAIABpAG4AdAApACAAaQBuACAAKAA=") + (CRM.BLL.BLL_Client.GetMIds(CRM.Function.Session.User_ID) + d.t("KQAgAGEAbgBkACAA")));
-        if ((this.TxtName.Text.Trim() != string.Empty))
+        if ((this.Text1.Value != "" && this.Text2.Value != ""))
         {
             this.contractTable = CRM.BLL.Cl_Contract.GetList(
                 userFilter

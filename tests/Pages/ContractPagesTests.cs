@@ -66,6 +66,15 @@ public class ContractPagesTests
         string second = site.PostBack(page, html, Link(html, d.t("WwAgAA==") + 2 + d.t("IABdAA==")), filter);
         Assert.Equal(2, Rows(second, tag));
         Assert.Contains(">" + tag + "-01<", second);
+        // the sort is kept: a second click turns it, and the next page follows it
+        Assert.Equal(tag + "-12", Regex.Match(site.PostBack(page, sorted, Link(sorted, "合同编号"), filter), ">(" + tag + "-\\d\\d)<").Groups[1].Value);
+        Assert.Equal(tag + "-11", Regex.Match(site.PostBack(page, sorted, Link(sorted, d.t("WwAgAA==") + 2 + d.t("IABdAA==")), filter), ">(" + tag + "-\\d\\d)<").Groups[1].Value);
+        // a keyword without dates lists all its contracts; dates without a keyword narrow the list
+        string named = site.PostBack(page, html, "", new Dictionary<string, string>(filter) { ["Text1"] = "", ["Text2"] = "", ["Button7"] = "x" });
+        Assert.Contains(">" + tag + "-00<", named);
+        string dated = site.PostBack(page, html, "", new Dictionary<string, string>(filter) { ["TxtName"] = "", ["Button7"] = "x" });
+        Assert.Contains(">" + tag + "-12<", dated);
+        Assert.DoesNotContain(">" + tag + "-00<", dated);
     }
 
     static string Frame(string html) { return Regex.Match(html, "<iframe[^>]*src=\"([^\"]*)\"").Groups[1].Value; }
@@ -96,6 +105,9 @@ public class ContractPagesTests
         Assert.Equal(1, Rows(second, tag));
         Assert.EndsWith("=" + (first - 10), Frame(second));
         Assert.Contains("showCon(" + (first - 10) + ")", second);
+        // the sort is kept: a second click turns it, and the next page follows it
+        Assert.Equal(tag + "-11", Regex.Match(site.PostBack(page, sorted, Link(sorted, "合同编号"), filter), ">(" + tag + "-\\d\\d)<").Groups[1].Value);
+        Assert.Equal(tag + "-11", Regex.Match(site.PostBack(page, sorted, Link(sorted, d.t("WwAgAA==") + 2 + d.t("IABdAA==")), filter), ">(" + tag + "-\\d\\d)<").Groups[1].Value);
         int theirs = Contract(tag + "-50", Subordinate(), new DateTime(2021, 5, 20));
         Product(tag + "-50", "product", DBNull.Value, DBNull.Value);
         filter["RadUser"] = "Rad2";
