@@ -76,23 +76,23 @@ namespace CustomControls
 		{
 			string sql1="";
 			string sql2="";
-			string asc_desc="";
 			int Str_Len=sql.Length;
 			int str_select_start=incudeNu(sql,"select");
 			int str_orderby_start=incudeNu(sql,"order by");
 	   
-			// Any "asc" in the query, even inside a name, selects the asc branch; otherwise
-			// descending order is assumed.
-			if(incudeNu(sql,"asc")==-1) asc_desc="desc";
-			else asc_desc="asc";
 			string asc_desc_sql=sql.Substring(str_orderby_start,Str_Len-str_orderby_start);
 			asc_desc_sql=delTableName(asc_desc_sql);
-			string asc_desc_sqlcr="";
-			if(asc_desc=="desc")
-				asc_desc_sqlcr=asc_desc_sql.Replace("desc","asc");
-			if(asc_desc=="asc")
-				asc_desc_sqlcr=asc_desc_sql.Replace("asc","desc");
-			asc_desc_sqlcr=delTableName(asc_desc_sqlcr);
+			// Each item of the order list is turned: "desc" becomes "asc", and "asc" or no
+			// direction (ascending) becomes "desc"; names are left whole.
+			string[] order_items=asc_desc_sql.Substring(8).Split(',');
+			for(int i=0;i<order_items.Length;i++)
+			{
+				string item=order_items[i].Trim();
+				if(item.EndsWith(" desc")) order_items[i]=item.Substring(0,item.Length-5) + " asc";
+				else if(item.EndsWith(" asc")) order_items[i]=item.Substring(0,item.Length-4) + " desc";
+				else order_items[i]=item + " desc";
+			}
+			string asc_desc_sqlcr="order by " + string.Join(",",order_items);
 			// Takes the first pageSize*pages rows, reverses the order to keep the last
 			// lastpageSize, then restores the order; e.g. size 10, page 3 gives top 30, then 10.
 			sql2= sql.Substring(str_select_start,6) + " top " + (pageSize * pages).ToString() + "  ";

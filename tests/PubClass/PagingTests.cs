@@ -43,6 +43,9 @@ namespace PubClassTests
             // page 3 at 10 a page with 3 rows left: the first 30, the last 3 of them (order reversed), order restored
             Assert.Equal("select * from(select top 3 * from(select top 30 Uid,TelNum from Content order by TelNum desc)a order by TelNum asc)b order by TelNum desc",
                 Squeeze(f.sqlToFengyuesql(sql, 10, 3, 3)));
+            // an order with no direction (ascending) is reversed too, and names holding asc or desc stay whole
+            Assert.Equal("select * from(select top 3 * from(select top 30 Uid,Description from Content order by Description, Uid desc)a order by Description desc,Uid asc)b order by Description, Uid desc",
+                Squeeze(f.sqlToFengyuesql("select Uid,Description from Content order by Description, Uid desc", 10, 3, 3)));
             // table prefixes leave the order list, columns without one stay
             Assert.Equal("order by Uid,TelNum desc", Squeeze(f.delTableName("order by Uid, c.TelNum desc")));
         }
