@@ -183,6 +183,14 @@ namespace C1Tests
             RecurrencePattern daily = Recurring(apps, "Daily", RecurrenceTypeEnum.Daily).GetRecurrencePattern();
             daily.PatternEndDate = Monday.AddDays(9);
             Recurring(apps, "No days", RecurrenceTypeEnum.Weekly).GetRecurrencePattern().DayOfWeekMask = WeekDaysEnum.None;
+            // a pattern without days, loaded by the binary formatter on its own, still describes itself
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            using (var stream = new MemoryStream())
+            {
+                formatter.Serialize(stream, daily);
+                stream.Position = 0;
+                Assert.StartsWith("daily", ((RecurrencePattern)formatter.Deserialize(stream)).Description);
+            }
             string path = Path.GetTempFileName();
             try
             {

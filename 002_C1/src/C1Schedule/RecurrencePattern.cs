@@ -1299,6 +1299,8 @@ namespace C1.C1Schedule
         void OnDeserialized(StreamingContext context)
         {
             _listDays = new List<DayOfWeek>();
+            // _description is NonSerialized too; a mask of None leaves the setter below unrun.
+            _description = "";
             WeekDaysEnum wde = _dayOfWeekMask;
             // Going through None first makes the DayOfWeekMask setter see a real change and refill
             // _listDays. Assigning the same mask directly would be skipped by its equality check.
