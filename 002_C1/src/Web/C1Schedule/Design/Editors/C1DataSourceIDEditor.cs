@@ -100,11 +100,11 @@ namespace C1.Web.C1Schedule.Design.Editors
                         // cleared.
                         _value = "";
                     }
-                    // A creation result equal to the none text is stored as an empty ID.
-                    if (_value.ToString() == DATASOURCE_NONE_ENG_STRING)
-                    {
-                        _value = "";
-                    }
+                }
+                // A pick or a creation result equal to the none text is stored as an empty ID.
+                if (_value.ToString() == DATASOURCE_NONE_ENG_STRING)
+                {
+                    _value = "";
                 }
 				return _value;
             }
