@@ -39,6 +39,8 @@ namespace FunctionTests
             Assert.Equal("", AES.Decode(code, "other"));
             // keys are cut to 32 characters
             Assert.Equal(Text, AES.Decode(AES.Encode(Text, new string('k', 40)), new string('k', 32)));
+            // a key of Chinese characters (a login name) is cut to 32 bytes as well
+            Assert.Equal(Text, AES.Decode(AES.Encode(Text, "张三"), "张三"));
         }
     }
 }

@@ -35,7 +35,10 @@ namespace CRM.Function
 			encryptKey = encryptKey.PadRight(32, ' ');
 
 			RijndaelManaged rijndael = new RijndaelManaged();
-			rijndael.Key = Encoding.UTF8.GetBytes(encryptKey.Substring(0, 32));
+			// The key is the first 32 bytes: characters of more than one byte make the padded key longer.
+			byte[] keyBytes = new byte[32];
+			Array.Copy(Encoding.UTF8.GetBytes(encryptKey.Substring(0, 32)), keyBytes, 32);
+			rijndael.Key = keyBytes;
 			rijndael.IV = InitVector;
 
 			ICryptoTransform encryptor = rijndael.CreateEncryptor();
@@ -58,7 +61,9 @@ namespace CRM.Function
 				decryptKey = decryptKey.PadRight(32, ' ');
 
 				RijndaelManaged rijndael = new RijndaelManaged();
-				rijndael.Key = Encoding.UTF8.GetBytes(decryptKey);
+				byte[] keyBytes = new byte[32];
+				Array.Copy(Encoding.UTF8.GetBytes(decryptKey), keyBytes, 32);
+				rijndael.Key = keyBytes;
 				rijndael.IV = InitVector;
 
 				ICryptoTransform decryptor = rijndael.CreateDecryptor();
