@@ -172,7 +172,7 @@ namespace C1Tests
         }
 
         [Fact]
-        public void ICalKeepsRecurrenceRules()
+        public void RecurrenceRulesAreKeptInICalAndBinaryForm()
         {
             C1ScheduleStorage storage = new C1ScheduleStorage();
             AppointmentCollection apps = storage.AppointmentStorage.Appointments;

@@ -39,6 +39,8 @@ public class ContractPagesTests
 
     static int Rows(string html, string tag) { return Regex.Matches(html, ">" + tag + "-\\d\\d<").Count; }
 
+    static string FirstRow(string html, string tag) { return Regex.Match(html, ">(" + tag + "-\\d\\d)<").Groups[1].Value; }
+
     /// <summary>The postback target of the link in the page whose text is the given one.</summary>
     static string Link(string html, string text)
     {
@@ -62,13 +64,13 @@ public class ContractPagesTests
         Assert.DoesNotContain(">" + tag + "-00<", html);
         Assert.DoesNotContain(">" + tag + "-13<", html);
         string sorted = site.PostBack(page, html, Link(html, "合同编号"), filter);
-        Assert.Equal(tag + "-01", Regex.Match(sorted, ">(" + tag + "-\\d\\d)<").Groups[1].Value);
+        Assert.Equal(tag + "-01", FirstRow(sorted, tag));
         string second = site.PostBack(page, html, Link(html, d.t("WwAgAA==") + 2 + d.t("IABdAA==")), filter);
         Assert.Equal(2, Rows(second, tag));
         Assert.Contains(">" + tag + "-01<", second);
         // the sort is kept: a second click turns it, and the next page follows it
-        Assert.Equal(tag + "-12", Regex.Match(site.PostBack(page, sorted, Link(sorted, "合同编号"), filter), ">(" + tag + "-\\d\\d)<").Groups[1].Value);
-        Assert.Equal(tag + "-11", Regex.Match(site.PostBack(page, sorted, Link(sorted, d.t("WwAgAA==") + 2 + d.t("IABdAA==")), filter), ">(" + tag + "-\\d\\d)<").Groups[1].Value);
+        Assert.Equal(tag + "-12", FirstRow(site.PostBack(page, sorted, Link(sorted, "合同编号"), filter), tag));
+        Assert.Equal(tag + "-11", FirstRow(site.PostBack(page, sorted, Link(sorted, d.t("WwAgAA==") + 2 + d.t("IABdAA==")), filter), tag));
         // a keyword without dates lists all its contracts; dates without a keyword narrow the list
         string named = site.PostBack(page, html, "", new Dictionary<string, string>(filter) { ["Text1"] = "", ["Text2"] = "", ["Button7"] = "x" });
         Assert.Contains(">" + tag + "-00<", named);
@@ -100,14 +102,14 @@ public class ContractPagesTests
         Assert.EndsWith("=" + first, Frame(html));
         Assert.Contains("value=\"" + tag + "-11\"", site.Get("/general/Contract/" + Frame(html)));
         string sorted = site.PostBack(page, html, Link(html, "合同编号"), filter);
-        Assert.Equal(tag + "-01", Regex.Match(sorted, ">(" + tag + "-\\d\\d)<").Groups[1].Value);
+        Assert.Equal(tag + "-01", FirstRow(sorted, tag));
         string second = site.PostBack(page, html, Link(html, d.t("WwAgAA==") + 2 + d.t("IABdAA==")), filter);
         Assert.Equal(1, Rows(second, tag));
         Assert.EndsWith("=" + (first - 10), Frame(second));
         Assert.Contains("showCon(" + (first - 10) + ")", second);
         // the sort is kept: a second click turns it, and the next page follows it
-        Assert.Equal(tag + "-11", Regex.Match(site.PostBack(page, sorted, Link(sorted, "合同编号"), filter), ">(" + tag + "-\\d\\d)<").Groups[1].Value);
-        Assert.Equal(tag + "-11", Regex.Match(site.PostBack(page, sorted, Link(sorted, d.t("WwAgAA==") + 2 + d.t("IABdAA==")), filter), ">(" + tag + "-\\d\\d)<").Groups[1].Value);
+        Assert.Equal(tag + "-11", FirstRow(site.PostBack(page, sorted, Link(sorted, "合同编号"), filter), tag));
+        Assert.Equal(tag + "-11", FirstRow(site.PostBack(page, sorted, Link(sorted, d.t("WwAgAA==") + 2 + d.t("IABdAA==")), filter), tag));
         int theirs = Contract(tag + "-50", Subordinate(), new DateTime(2021, 5, 20));
         Product(tag + "-50", "product", DBNull.Value, DBNull.Value);
         filter["RadUser"] = "Rad2";
